@@ -93,7 +93,7 @@ public class Customer : MonoBehaviour {
 			this .AssignedWaiter .SendMessage ("WalkAfterTakingOrder");		
 			if(CustomerLevel == GameConstants .CstmrLvl .Normal){
 				Gameplay .Ref .UpdateXPMeter (1);}
-			else if(CustomerLevel == GameConstants .CstmrLvl .Popular){
+			else if(CustomerLevel == GameConstants .CstmrLvl .Important){
 				Gameplay .Ref .UpdateXPMeter (3 );
 			}
 			else if(CustomerLevel == GameConstants .CstmrLvl .VIP){
@@ -266,7 +266,7 @@ public class Customer : MonoBehaviour {
 			PlayThisAnim("sitidle") ;						
 			if(CustomerLevel == GameConstants.CstmrLvl.Normal){
 				Gameplay.Ref.UpdateXPMeter(5) ;
-			}else if(CustomerLevel == GameConstants.CstmrLvl.Popular){
+			}else if(CustomerLevel == GameConstants.CstmrLvl.Important){
 				Gameplay.Ref.UpdateXPMeter(8) ;			
 			}
 			TargetReached();
@@ -323,7 +323,7 @@ public class Customer : MonoBehaviour {
 			if(CustomerLevel == GameConstants .CstmrLvl .Normal){
 				Gameplay .Ref .UpdateXPMeter (5 );
 			}
-			else if(CustomerLevel == GameConstants .CstmrLvl .Popular){
+			else if(CustomerLevel == GameConstants .CstmrLvl .Important){
 				Gameplay .Ref .UpdateXPMeter (8);
 			}
 			else if(CustomerLevel == GameConstants .CstmrLvl .VIP){

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using SocialPosts;
+using static SocialPosts;
 /// <summary>
 /// Test helper that writes simulated social-media posts into GameConstants slots chosen by the post
 /// counters.
