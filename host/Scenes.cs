@@ -69,7 +69,7 @@ public static class Scenes
 
 		GameObject rig = Obj ("CameraRig", null, new Vector3 (-45, 40, -45));
 		rig.transform.rotation = Quaternion.Euler (0, 45, 0);
-		GameObject cam = Obj ("Main Camera", rig.transform);
+		GameObject cam = Obj ("MainCamera", rig.transform);
 		cam.tag = "MainCamera";
 		cam.transform.localRotation = Quaternion.Euler (35, 0, 0);
 		cam.AddComponent<Camera> ().fieldOfView = 15;
@@ -144,7 +144,6 @@ public static class Scenes
 		g.ExtraGOs [5] = Obj ("OrderBadge", g.ExtraGOs [2].transform, new Vector3 (-5.6f, -0.7f, -0.61f), false);
 		g.ExtraGOs [6] = Text ("OrderBadgeText", g.ExtraGOs [5].transform).gameObject;
 		g.ExtraGOs [7] = Obj ("Unused7", null);
-		g.ExtraGOs [8] = Text ("PreparingText", ui).gameObject;
 		g.ExtraGOs [9] = Obj ("SocialBadge", hud, Vector3.zero, false);
 		g.ExtraGOs [10] = Text ("SocialBadgeText", g.ExtraGOs [9].transform).gameObject;
 		g.ExtraGOs [10].SetActive (false);
@@ -154,30 +153,32 @@ public static class Scenes
 		g.PlacementIndicator = Add<tk2dSprite> ("PlacementIndicator", null, Vector3.zero, false);
 		Obj ("Arrows", g.PlacementIndicator.transform, Vector3.zero, false);
 
-		g.LocalizedTexts = new tk2dTextMesh[10];
-		for (int i = 0; i < 10; i++)
-			g.LocalizedTexts [i] = Text ("LocalizedTexts" + i, ui);
 
 		// The naming field on the name plate, and InputFieldHandler's own field and label.
 		GameObject namingPanel = Obj ("NamingPanel", ui, new Vector3 (0, 0, 6), false);
 		g.NamingInput = Add<TMP_InputField> ("NamingInput", namingPanel.transform);
 		g.NamingOutput = Add<TextMeshPro> ("NamingOutput", g.ExtraGOs [11].transform);
 		InputFieldHandler handler = Add<InputFieldHandler> ("InputFieldHandler", null);
-		handler.NCNamingField = Add<TMP_InputField> ("NCNamingField", ui, new Vector3 (0, -2, 6));
+		handler.NCNamingField = Add<TMP_InputField> ("NCNamingField", ui, new Vector3 (0, -2, 6), false);
 		handler.NCNamingOutput = Add<TextMeshPro> ("NCNamingOutput", ui, new Vector3 (0, -2.5f, 6));
 
 		g.AllPopups = new Gameplay.GamePopups[12];
 		for (int i = 0; i < 12; i++)
 			g.AllPopups [i] = new Gameplay.GamePopups { Popups = new GameObject[0] };
-		StoreTabs (g, ui, cam);
 		Store (g, ui);
+		StoreTabs (g, ui, cam);
 		LevelUp (g, ui, cam);
 		Bar (g, ui, cam);
+		g.ExtraGOs [8] = Text ("PreparingText", g.UnderCookPanel.DishImage.transform.parent).gameObject;
+		// The labels: 0 to 6 on the store's tabs, 7 on Prepare, 8 and 9 in the order popup.
+		g.LocalizedTexts = new tk2dTextMesh[10];
+		for (int i = 0; i < 10; i++)
+			g.LocalizedTexts [i] = Text ("LocalizedTexts" + i, i < 7 ? g.AllPopups [0].Popups [i].transform : i == 7 ? g.IngredientInfo [0].CookDishButton.transform : g.AllPopups [3].Popups [0].transform);
 		GameObject storeBtn = Button ("StoreButton", hud, new Vector3 (-1.6f, -2.5f, 0), cam, "ButtonActions", "OpenStore");
 		g.SocialBtn = Button ("SocialBtn", hud, new Vector3 (1.6f, -2.5f, 0), socialGO, "SocialBtnActions", "OpenSocialMedia");
 		g.AllPopups [5].Popups = new GameObject[] { storeBtn, g.SocialBtn };
 		for (int n = 1; n <= 4; n++) {
-			GameObject set = Obj ("UnlockSlots" + n, ui, new Vector3 (0, 0, 4));
+			GameObject set = Obj ("UnlockSlots" + n, g.AllPopups [2].Popups [0].GetComponent<LevelUpHandler> ().UnlockedItemPanal [n - 1].transform);
 			g.AllPopups [5 + n].Popups = new GameObject[n];
 			for (int i = 0; i < n; i++) {
 				GameObject slot = Obj ("Slot" + i, set.transform, new Vector3 (i, 0, 0));
@@ -216,7 +217,7 @@ public static class Scenes
 
 	static void StoreTabs (Gameplay g, Transform ui, GameObject cam)
 	{
-		Transform tabs = Obj ("StoreTabs", ui, new Vector3 (0, 1, 7)).transform;
+		Transform tabs = Obj ("StoreTabs", g.AllPopups [1].Popups [0].transform, new Vector3 (0, 1, 0)).transform;
 		string[] values = { "Staff", "Interior", "Furniture", "Decorative", "Machine", "Flooring", "Misc" };
 		g.AllPopups [0].Popups = new GameObject[7];
 		for (int i = 0; i < 7; i++)
@@ -295,8 +296,9 @@ public static class Scenes
 			};
 		}
 		GameObject cooking = Obj ("Cooking", popup.transform, new Vector3 (1, 0, 0));
+		// The cooking panel holds the dish and its buttons; the order view hides it for ingredients.
 		GameObject dish = Obj ("Dish", cooking.transform, Vector3.zero, false);
-		GameObject buttons = Obj ("CookButtons", cooking.transform);
+		GameObject buttons = dish;
 		g.UnderCookPanel = new Gameplay.UnderCookingPanel {
 			DishImage = Add<tk2dSprite> ("DishImage", dish.transform),
 			DishName = Text ("DishName", dish.transform),

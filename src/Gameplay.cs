@@ -199,6 +199,8 @@ public class Gameplay : MonoBehaviour
         Gesture.onDraggingEndE += new Gesture.DraggingEndHandler(Gesture_onDraggingEndE);
         Gesture.onPinchE += new Gesture.PinchHandler(Gesture_onPinchE);
         Gesture.onShortTapE += new Gesture.ShortTapHandler(Gesture_onShortTapE);
+        Gesture.onChargeStartE += new Gesture.ChargeStartHandler(Gesture_onChargeStartE);
+        Gesture.onChargingE += new Gesture.ChargingHandler(Gesture_onChargingE);
     }
 
     void OnDisable()
@@ -210,6 +212,8 @@ public class Gameplay : MonoBehaviour
         Gesture.onDraggingEndE -= new Gesture.DraggingEndHandler(Gesture_onDraggingEndE);
         Gesture.onPinchE -= new Gesture.PinchHandler(Gesture_onPinchE);
         Gesture.onShortTapE -= new Gesture.ShortTapHandler(Gesture_onShortTapE);
+        Gesture.onChargeStartE -= new Gesture.ChargeStartHandler(Gesture_onChargeStartE);
+        Gesture.onChargingE -= new Gesture.ChargingHandler(Gesture_onChargingE);
     }
 
     void Gesture_onChargeStartE(ChargedInfo cInfo)
@@ -487,13 +491,13 @@ public class Gameplay : MonoBehaviour
                             ManagerRef.NextDialog();
                         }
                         // Dance slots are free while their y is below 900. A taken slot is marked
-                        // by moving its y to 1200. The search starts at a random slot and wraps
-                        // from 9 back to 0.
+                        // by moving its y to 1200. The search starts at a random slot, wraps
+                        // from 8 back to 0 and visits each of the nine slots once.
                         int TempRandom = UnityEngine.Random.Range(0, GameConstants.DanceFloorPosition.Length);
                         int Index = 0;
-                        for (Index = TempRandom; Index < 10; Index++)
+                        for (Index = 0; Index < GameConstants.DanceFloorPosition.Length; Index++)
 						{
-							if (GameConstants.DanceFloorPosition[Index].y < 900)
+							if (GameConstants.DanceFloorPosition[TempRandom].y < 900)
 							{
 								ObjectToMove.GetComponent<Customer>().CurrentStatus = GameConstants.CstmrSts.GoingForDance;
 								GameConstants.DanceFloorPosition[TempRandom] = new Vector3(GameConstants.DanceFloorPosition[TempRandom].x, 1200f, GameConstants.DanceFloorPosition[TempRandom].z);
@@ -503,9 +507,9 @@ public class Gameplay : MonoBehaviour
                                 GameConstants.NoOfCustDanceFloor++;
 								break;
 							}
-                            TempRandom = (TempRandom+1 > 9) ? 0 : TempRandom + 1;
+                            TempRandom = (TempRandom+1 > 8) ? 0 : TempRandom + 1;
 						}
-						if (Index == 10)
+						if (Index == GameConstants.DanceFloorPosition.Length)
 						{
 							Debug.Log("Dance floor not empty");
 						}
@@ -896,7 +900,7 @@ public class Gameplay : MonoBehaviour
         if (GameConstants.TotalCoins > Tempcoins)
         {
             PlayThisAudio(AudClips[12]);
-            int quantity = GameConstants.GetIngredientsQuantity(str);
+            int quantity = GameConstants.GetIngredientsQuantity(str.Replace(" ", "_"));
             quantity++;
             Debug.Log(str+"................."+quantity);
             GameConstants.SetIngredientsQuantity(str.Replace(" ", "_"), quantity);

@@ -51,6 +51,7 @@ public class Intro : MonoBehaviour
     }
     void ChangeLanguage(string lang)
     {
+        GameConstants.CurrentLang = lang;
         LangMgr.ChangeLanguage(GameConstants.CurrentLang);
     }
 

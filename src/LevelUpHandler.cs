@@ -713,7 +713,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Waiter";
                     break;
                 case "DJ" :
-                    GameObject DJUpgrade = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/DJs/DJ_")).Append((GameConstants.WaiterUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.WaiterUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject DJUpgrade = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/DJs/DJ_")).Append((GameConstants.DJUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.DJUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     DJUpgrade.transform.parent = RewardIconSprite.transform.parent;
                     DJUpgrade.transform.Rotate(new Vector3(0,180,0));
@@ -726,7 +726,7 @@ public class LevelUpHandler : MonoBehaviour {
                     break;
                 case "Bartender" :
                    
-                    GameObject BartenderS1 = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/Bartenders/Bartender_")).Append((GameConstants.WaiterUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.WaiterUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject BartenderS1 = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/Bartenders/Bartender_")).Append((GameConstants.BartenderUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.BartenderUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     BartenderS1.transform.parent = RewardIconSprite.transform.parent;
                     BartenderS1.transform.Rotate(new Vector3(0,180,0));
@@ -736,7 +736,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Bartender";
                     break;
                 case "Dancer":
-                    GameObject DancerUpgrade = (GameObject)Instantiate(Resources.Load("Staff/Dancers/Dancer_" + (GameConstants.WaiterUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject DancerUpgrade = (GameObject)Instantiate(Resources.Load("Staff/Dancers/Dancer_" + (GameConstants.DancerUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     DancerUpgrade.transform.parent = RewardIconSprite.transform.parent;
                     DancerUpgrade.transform.Rotate(new Vector3(0, 180, 0));
@@ -750,7 +750,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Dancer";
                     break;
                 case "Bouncer":
-                    GameObject Bouncer = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Staff/Bouncers/Bouncer_" + (GameConstants.WaiterUnlockedIndex + 1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject Bouncer = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Staff/Bouncers/Bouncer_" + (GameConstants.BouncerUnlockedIndex + 1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     Bouncer.transform.parent = RewardIconSprite.transform.parent;
                     Bouncer.transform.Rotate(new Vector3(0, 180, 0));

@@ -420,7 +420,6 @@ public class SocialPosts : MonoBehaviour
 	public void ShowCustomerDetails()
 	{
 		int TempVIPCounter = 0;
-		GameConstants.VIPUnlockIndex = 0;
 		for (int i = 0; i < GameConstants.VIPUnlockIndex; i++)
 		{
 			CustomerDetailPanals[i].transform.parent.GetComponent<tk2dSprite>().color = new Color32(255, 255, 0, 255);
@@ -438,8 +437,6 @@ public class SocialPosts : MonoBehaviour
 		}
 		for (int i = 0; i < Gameplay.Ref.CustomersNames.Count; i++)
 		{
-			if (TempVIPCounter < 1)
-				break;
 			print(GameConstants.VIPUnlockIndex);
 			CustomerDetailPanals[i + TempVIPCounter].transform.parent.GetComponent<tk2dSprite>().color = new Color32(255, 255, 255, 255);
 			CustomerDetailPanals[i + TempVIPCounter].transform.parent.GetComponent<tk2dButton>().enabled = false;
