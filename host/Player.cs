@@ -101,7 +101,8 @@ public static class Player
 				Gesture.DraggingStart (lastPress);
 				Engine.Step (Engine.FrameTime);
 				Gesture.Dragging (to, to - lastPress);
-				Engine.Step (Engine.FrameTime);
+				for (int i = 0; i < 3; i++)
+					Engine.Step (Engine.FrameTime);
 				Gesture.DraggingEnd (to, to - lastPress, flick);
 				Engine.Step (Engine.FrameTime);
 				lastPress = to;
