@@ -1,0 +1,83 @@
+using UnityEngine;
+using Xunit;
+
+public class ClubRulesTests
+{
+	static Gameplay G { get { return Gameplay.Ref; } }
+
+	static void Play ()
+	{
+		Game.Load ("Gameplay");
+		Game.Do ("wait 1");
+		GameConstants.IsTutorialOn = false;
+	}
+
+	[Fact]
+	public void SpawnCustomersKeepsToTheLevelsLimit ()
+	{
+		Play ();
+		GameConstants.CurrentXPLevel = 7;
+		for (int i = 0; i < 5; i++)
+			G.SpawnCustomers ();
+		Assert.Equal (3, G.NCChars [6].Characters.Count);
+		Assert.Equal ("David Williams", G.NCChars [6].Characters [0].name);
+		Game.Do ("wait 12");
+		Assert.Equal (GameConstants.CstmrSts.WaitingOutsideClub, G.NCChars [6].Characters [2].GetComponent<Customer> ().CurrentStatus);
+	}
+
+	[Fact]
+	public void NoIdleWaiterMeansNoOneIsSent ()
+	{
+		Play ();
+		Assert.Null (G.AssignWaiterToCustomer (G.ExtraGOs [3]));
+	}
+
+	[Fact]
+	public void TheBarCooksOnlyFullSlotsAndTimersCountThemDown ()
+	{
+		Play ();
+		Game.Do ("send MainCamera StartCooking 2");
+		Assert.Equal (-1, GameConstants.GetOrderCookingTimer (2));
+		GameConstants.SetOrder (1, "Cuba_Libre");
+		GameConstants.SetCustomerNameForOrder (1, "Linda Moore");
+		Game.Do ("tap BarCounter\npress Prepare\nwait 4");
+		int left = GameConstants.GetOrderCookingTimer (1);
+		Assert.InRange (left, 5, 7);
+		Assert.Contains ("DishTimer: 0:0" + left, Game.Do ("show"));
+		Game.Do ("wait " + (left + 1));
+		Assert.Equal (0, GameConstants.GetOrderCookingTimer (1));
+		Assert.Contains (G.AudClips [8], G.AudSrc.played);
+		Assert.True (G.UnderCookPanel.ServeButton.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
+	public void MissingIngredientsTurnPrepareIntoTheMarketWhereCoinsBuyStock ()
+	{
+		Play ();
+		GameConstants.SetOrder (1, "Cuba_Libre");
+		GameConstants.SetIngredientsQuantity ("Lime", 0);
+		Game.Do ("tap BarCounter");
+		Assert.Equal ("Store", G.LocalizedTexts [7].text);
+		Game.Do ("press Prepare");
+		Assert.True (G.AllPopups [3].Popups [2].activeSelf);
+		Game.Do ("tap Angostura Bitters\ntap Angostura Bitters\ntap Bailey's Irish Cream Liqueur");
+		Assert.Equal (3, GameConstants.GetIngredientsQuantity ("Angostura_Bitters"));
+		Assert.Equal (1, GameConstants.GetIngredientsQuantity ("Bailey's_Irish_Cream_Liqueur"));
+		Assert.Equal (190, GameConstants.TotalCoins);
+	}
+
+	[Fact]
+	public void TheDanceFloorIgnoresTapsPastItsLimit ()
+	{
+		Play ();
+		G.SpawnCustomers ();
+		Game.Do ("wait 12");
+		GameConstants.NoOfCustDanceFloor = 2;
+		Game.Do ("tap David Williams\ntap DanceFloor");
+		Assert.NotEqual (GameConstants.CstmrSts.GoingForDance, G.NCChars [6].Characters [0].GetComponent<Customer> ().CurrentStatus);
+		GameConstants.NoOfCustDanceFloor = 0;
+		Game.Do ("tap David Williams\ntap DanceFloor\nwait 12");
+		Assert.Equal (GameConstants.CstmrSts.Dancing, G.NCChars [0].Characters [0].GetComponent<Customer> ().CurrentStatus);
+		Assert.Equal (1, GameConstants.NoOfCustDanceFloor);
+	}
+}
