@@ -146,7 +146,6 @@ public static class Scenes
 		g.ExtraGOs [7] = Obj ("Unused7", null);
 		g.ExtraGOs [9] = Obj ("SocialBadge", hud, Vector3.zero, false);
 		g.ExtraGOs [10] = Text ("SocialBadgeText", g.ExtraGOs [9].transform).gameObject;
-		g.ExtraGOs [10].SetActive (false);
 		g.ExtraGOs [11] = Obj ("banner", g.ExtraGOs [3].transform, new Vector3 (-15.06f, 5.5f, 23.19f));
 		g.ExtraGOs [12] = Particles ("NameEffect", null).gameObject;
 

@@ -1,0 +1,133 @@
+using UnityEngine;
+using Xunit;
+
+public class ComponentsTests
+{
+	static Gameplay G { get { return Gameplay.Ref; } }
+
+	static void Play ()
+	{
+		Game.Load ("Gameplay");
+		Game.Do ("wait 1");
+	}
+
+	[Fact]
+	public void AReplyIsParsedIntoRowKeyAndPostAndSetsTheLikes ()
+	{
+		Play ();
+		SocialPosts s = SocialPosts.SocialPostRef;
+		Game.Do ("send SocialPosts SocialBtnActions OpenSocialMedia\nsend SocialPosts PlayerCommentActions 2PlayerComment_Sad_VIP_Male$7");
+		Assert.Equal (2, s.PostCommentIndex);
+		Assert.True (s.InMediaPopups [0].activeSelf);
+		Game.Do ("press Reply2\nwait 3");
+		Assert.InRange (GameConstants.GetCustPostLikes (7), 150, 200);
+		Assert.Equal (s.PlayerCommentTexts [1].text, s.HomePostContents [2].PlayerCommOverCust.text);
+	}
+
+	[Fact]
+	public void AVipInviteShowsOnlyWhenItsRequirementsAreMet ()
+	{
+		Play ();
+		SocialPosts s = SocialPosts.SocialPostRef;
+		GameConstants.BarcounterUnlockedIndex = 4;
+		GameConstants.VIPSofaUnlockedIndex = 1;
+		Game.Do ("send SocialPosts VipPanalActions 00");
+		Assert.False (s.VIPPanalDetails [0].InviteBtn.gameObject.activeSelf);
+		GameConstants.GamingMachineUnlockedIndex = 3;
+		Game.Do ("send SocialPosts VipPanalActions 00");
+		Assert.True (s.VIPPanalDetails [0].InviteBtn.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TheCustomersTabListsCustomersAndTheBadgeCountsUnseenPosts ()
+	{
+		Play ();
+		G.CustomersNames.Add ("Linda Moore");
+		SocialPosts.SocialPostRef.SetPlayerPost ("Photo_Gaming", "Screenshot");
+		Assert.Contains ("SocialBadgeText: +1", Game.Do ("wait 1\nshow"));
+		GameConstants.VIPUnlockIndex = 1;
+		Game.Do ("send SocialPosts SocialBtnActions OpenSocialMedia\npress SocialCustomersBtn");
+		string screen = Game.Do ("show");
+		Assert.Contains ("CustName: Amanda Murray", screen);
+		Assert.Contains ("CustName: Linda Moore", screen);
+		Assert.Contains ("CustWork: Nurse", screen);
+		Assert.Equal (1, GameConstants.VIPUnlockIndex);
+		Assert.False (G.ExtraGOs [9].activeSelf);
+	}
+
+	[Fact]
+	public void CollectingPaysTheTiersRewardsAndAdvancesItsUnlockCounters ()
+	{
+		Play ();
+		GameConstants.CurrentXPLevel = 6;
+		G.AllPopups [2].Popups [0].SetActive (true);
+		Assert.Equal ("Dancer_1(Clone)", G.AllPopups [7].Popups [1].transform.GetChild (2).name);
+		Assert.Equal ("Dancer", G.AllPopups [7].Popups [1].transform.Find ("UnlockedItemName").GetComponent<tk2dTextMesh> ().text);
+		Game.Do ("wait 8\npress CollectBtn");
+		Assert.Equal (202, GameConstants.TotalCoins);
+		Assert.Equal (50120, GameConstants.TotalCash);
+		Assert.Equal (1, GameConstants.TB_ChairUnlockedIndex);
+		Assert.Equal (1, GameConstants.DancerUnlockedIndex);
+		Game.Do ("wait 5");
+		Assert.False (G.AllPopups [2].Popups [0].activeSelf);
+		Assert.Equal ("+0", LevelUpHandler.LevelUpRef.UnlockedItemPanal [5].GetComponent<tk2dTextMesh> ().text);
+	}
+
+	[Fact]
+	public void AFullXpBarRaisesTheLevel ()
+	{
+		Play ();
+		GameConstants.IsTutorialOn = false;
+		G.hudItems.XPBar.dimensions = new Vector2 (248, 50);
+		G.UpdateXPMeter (60);
+		Assert.Equal (1, GameConstants.CurrentXPLevel);
+		Assert.Equal ("62/20", G.hudItems.CurrentXP.text);
+		Assert.True (G.hudItems.XPBar.dimensions.x < 250);
+	}
+
+	[Fact]
+	public void NamingTheClubShowsAndSavesTheName ()
+	{
+		Play ();
+		Player.Find ("NamingPanel").SetActive (true);
+		Game.Do ("type Velvet");
+		Assert.Equal ("Velvet", G.NamingOutput.text);
+		Assert.Equal ("Velvet", GameConstants.ClubName);
+		Assert.False (Player.Find ("NamingPanel").activeSelf);
+		Player.Find ("NCNamingField").SetActive (true);
+		Game.Do ("type Lounge");
+		Assert.Equal ("Lounge", Game.Find<TMPro.TextMeshPro> ("NCNamingOutput").text);
+	}
+
+	[Fact]
+	public void NotificationsShowTheirCountsAndTexts ()
+	{
+		Play ();
+		GameConstants.TotalPendingOrder = 2;
+		G.NotifyOrder ();
+		Assert.Contains ("OrderBadgeText: +2", Game.Do ("show"));
+		GameConstants.TotalPendingOrder = 0;
+		G.NotifyOrder ();
+		Assert.False (G.ExtraGOs [5].activeSelf);
+		Assert.Contains ("CommonText: Ingredients", Game.Do ("send MainCamera CallCommonPopup Ingredients\nshow"));
+	}
+
+	[Fact]
+	public void StockRenderQueueAndTempMainDoTheirParts ()
+	{
+		Play ();
+		Stock stock = Game.Find<Stock> ("Stock");
+		Assert.Equal ("TB_02", stock.GetThisEquipment ("Tables", 1).name);
+		Assert.Null (stock.GetThisEquipment ("Chairs", 1));
+		Assert.Equal (3000, Game.Find<MeshRenderer> ("ClubWalls").materials [0].renderQueue);
+		Assert.Equal (2000, Game.Find<MeshRenderer> ("ClubWalls").materials [1].renderQueue);
+		int index = GameConstants.CustomerPostIndex;
+		Game.Do ("send TempMain JamesPost\nsend TempMain MaryPost\nsend TempMain PlayerPost");
+		Assert.Equal ("Mary", GameConstants.GetPostingCustName (index + 1));
+		Assert.Equal (index + 2, GameConstants.CustomerPostIndex);
+		Assert.Equal (1, GameConstants.PlayerPostIndex);
+		Game.Do ("send TempMain ButtonActions OpenSocialMedia\nsend TempMain SocialMediaButtonActions SocialProfile");
+		Assert.True (SocialPosts.SocialPostRef.InMediaPopups [3].activeSelf);
+		Assert.False (SocialPosts.SocialPostRef.InMediaPopups [2].activeSelf);
+	}
+}
