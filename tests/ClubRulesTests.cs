@@ -71,6 +71,7 @@ public class ClubRulesTests
 	{
 		Play ();
 		G.SpawnCustomers ();
+		G.SpawnCustomers ();
 		Game.Do ("wait 12");
 		GameConstants.NoOfCustDanceFloor = 2;
 		Game.Do ("tap David Williams\ntap DanceFloor");
@@ -79,5 +80,9 @@ public class ClubRulesTests
 		Game.Do ("tap David Williams\ntap DanceFloor\nwait 12");
 		Assert.Equal (GameConstants.CstmrSts.Dancing, G.NCChars [0].Characters [0].GetComponent<Customer> ().CurrentStatus);
 		Assert.Equal (1, GameConstants.NoOfCustDanceFloor);
+		// The queue closes up: the one left outside moves to the first spot.
+		Customer next = G.NCChars [6].Characters [0].GetComponent<Customer> ();
+		Assert.Equal (0, next.OutsideNCPosIndex);
+		Assert.Equal (GameConstants.PositionOutsideNC [0].x, next.transform.position.x, 0);
 	}
 }
