@@ -22,12 +22,10 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine (string methodName) { Engine.StopRoutines (this, methodName); }
-		public void StopAllCoroutines () { Engine.StopRoutines (this, null); }
 
 		public void Invoke (string methodName, float time) { Engine.AddInvoke (this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.AddInvoke (this, methodName, time, repeatRate); }
 		public void CancelInvoke (string methodName) { Engine.invokes.RemoveAll (i => i.owner == this && i.method == methodName); }
-		public void CancelInvoke () { Engine.invokes.RemoveAll (i => i.owner == this); }
 		public bool IsInvoking (string methodName) { return Engine.invokes.Exists (i => i.owner == this && i.method == methodName); }
 
 		public static void print (object message) { Debug.Log (message); }

@@ -22,7 +22,6 @@ namespace UnityEngine
 			return ReferenceEquals (a, b);
 		}
 		public static bool operator != (Object a, Object b) { return !(a == b); }
-		public static implicit operator bool (Object o) { return o != null; }
 		public override bool Equals (object o) { return o is Object && this == (Object)o; }
 		public override int GetHashCode () { return base.GetHashCode (); }
 		public override string ToString () { return name; }

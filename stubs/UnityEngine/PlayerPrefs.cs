@@ -31,7 +31,6 @@ namespace UnityEngine
 		}
 
 		public static void SetInt (string key, int value) { Values [key] = JsonSerializer.SerializeToElement (value); }
-		public static void SetFloat (string key, float value) { Values [key] = JsonSerializer.SerializeToElement (value); }
 		public static void SetString (string key, string value) { Values [key] = JsonSerializer.SerializeToElement (value); }
 
 		public static int GetInt (string key) { return GetInt (key, 0); }
