@@ -77,10 +77,17 @@ public static class Player
 		case "wait":
 			Engine.Run (Number (arg));
 			return string.Empty;
-		case "tap":
-			if ((go = Need (arg)) == null)
-				return "no object " + arg;
-			lastPress = ScreenPoint (go);
+		case "tap": {
+				string[] xz = arg.Split (' ');
+				float x, z;
+				if (xz.Length == 2 && Camera.main != null && float.TryParse (xz [0], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
+					&& float.TryParse (xz [1], NumberStyles.Float, CultureInfo.InvariantCulture, out z))
+					lastPress = WorldPoint (x, z);
+				else if ((go = Need (arg)) == null)
+					return "no object " + arg;
+				else
+					lastPress = ScreenPoint (go);
+			}
 			Gesture.ShortTap (lastPress);
 			Engine.Step (Engine.FrameTime);
 			return string.Empty;
@@ -95,6 +102,8 @@ public static class Player
 			}
 			return string.Empty;
 		case "drag": {
+				if (Camera.main == null)
+					return "no main camera in " + Engine.SceneName;
 				string[] xz = arg.Split (' ');
 				Vector2 to = WorldPoint (Number (xz [0]), Number (xz [1]));
 				bool flick = xz.Length > 2 && xz [2] == "flick";

@@ -75,7 +75,8 @@ public class Customer : MonoBehaviour {
 		}
 		else if(CurrentStatus == GameConstants .CstmrSts.WaitingForWaiter)
 		{
-			AssignedWaiter = Gameplay .Ref .AssignWaiterToCustomer (this .transform .parent .gameObject);
+			if(AssignedWaiter == null)
+				AssignedWaiter = Gameplay .Ref .AssignWaiterToCustomer (this .transform .parent .gameObject);
 		}
 		else if(CurrentStatus == GameConstants .CstmrSts.Drinking || CurrentStatus == GameConstants .CstmrSts.DrinkingDone)
 		{

@@ -323,6 +323,12 @@ public class Gameplay : MonoBehaviour
     {
         if (ObjectToMove!=null)
         {
+            // Customers are only tapped and guided, never dropped, so they keep ObjectToMove for
+            // the next tap.
+            if (ObjectToMove.CompareTag("Customer"))
+            {
+                return;
+            }
             // Releasing where placement is not allowed returns the object to where the drag began.
             if (!CanPlaceObject)
             {
@@ -335,14 +341,6 @@ public class Gameplay : MonoBehaviour
             if (GameConstants.ManagerDialogIndex == 14)
             {
                 StartCoroutine("PlayTablePlacingEffects", ObjectToMove.transform);
-            }
-
-
-            // Customers are only tapped and guided, never dropped, so they keep ObjectToMove for
-            // the next tap.
-            if (ObjectToMove.CompareTag("Customer"))
-            {
-                return;
             }
 
             TempTutObjects = ObjectToMove.gameObject;
@@ -456,6 +454,9 @@ public class Gameplay : MonoBehaviour
 						HOTween.To(hit.collider.transform.GetChild(2).transform, 0.3f, new TweenParms().Prop("localPosition", new Vector3(0, 4, 0), false).OnComplete(() => { hit.collider.transform.GetChild(3).GetComponent<ParticleSystem>().Play(); }).Ease(EaseType.EaseOutCirc));
 						HOTween.To(hit.collider.transform.GetChild(2).GetComponent<tk2dSprite>(), 0.5f, new TweenParms().Prop("color", new Color(1, 1, 1, 0)).OnComplete(() =>
 						{
+							hit.collider.transform.GetChild(2).gameObject.SetActive(false);
+							if (!GameConstants.IsTutorialOn)
+								return;
 							GameConstants.ManagerDialogIndex = 28;
 							StartCoroutine("ButtonActions", "OpenLevelUpPopup");
 						}));
@@ -1354,6 +1355,7 @@ public class Gameplay : MonoBehaviour
         }
         UnderCookPanel.SkipByCoins.text = "100";
         UnderCookPanel.FastForwardButton.gameObject.SetActive(true);
+        UnderCookPanel.ServeButton.gameObject.SetActive(false);
 	}
 
 	void UpdateCoins()
@@ -1754,7 +1756,6 @@ public class Gameplay : MonoBehaviour
     {
         for (int i = 0; i < NCChars[6].Characters.Count; i++)
         {
-            yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.4f));
             Customer cst = NCChars[6].Characters[i].GetComponent<Customer>();
             // A status of 0, the enum's default, is treated like waiting outside, so freshly
             // spawned customers are lined up too.
@@ -1765,6 +1766,7 @@ public class Gameplay : MonoBehaviour
                 cst.OutsideNCPosIndex = i;
                 cst.SendMessage("ReposOutside");
             }
+            yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.4f));
         }
     }
 

@@ -82,6 +82,7 @@ public class Waiter : MonoBehaviour {
 		PathRef.canMove = true;
 		// go must have a parent; the waiter walks to the parent's position, not to go itself.
 		PathRef.target = CustomerToServe.transform.parent.position;
+		AssignedTable = CustomerToServe.transform.parent.name;
 		WaiterAnim.CrossFade("orderwalk");
 		PathRef.SearchPath ();
 		CurrentStatus = GameConstants.WtrSts.WalkingWithOrder;

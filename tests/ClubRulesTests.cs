@@ -85,4 +85,27 @@ public class ClubRulesTests
 		Assert.Equal (0, next.OutsideNCPosIndex);
 		Assert.Equal (GameConstants.PositionOutsideNC [0].x, next.transform.position.x, 0);
 	}
+
+	[Fact]
+	public void ATappedCustomerStaysPutThroughACameraDrag ()
+	{
+		Play ();
+		G.SpawnCustomers ();
+		Game.Do ("wait 12\ntap David Williams");
+		Vector3 before = Player.Find ("David Williams").transform.position;
+		Game.Do ("drag 0 0");
+		Assert.Equal (before, Player.Find ("David Williams").transform.position);
+	}
+
+	[Fact]
+	public void TheNextInTheQueueSentOffAsTheQueueMovesUpRaisesNoError ()
+	{
+		Play ();
+		UnityEngine.Random.InitState (4);
+		G.SpawnCustomers ();
+		Game.Do ("wait 1");
+		G.SpawnCustomers ();
+		Game.Do ("wait 12\ntap David Williams\ntap DanceFloor\ntap Jennifer Cruz\ntap DanceFloor\nwait 2");
+		Assert.Equal (0, Engine.ErrorCount);
+	}
 }

@@ -18,4 +18,11 @@ public static class Tutorial
 
 	/// <summary>Steps 37 to 45: the social page and a reply, the charm meter, a level-up, the club's name.</summary>
 	public const string End = "press SocialBtn\nwait 4\npress ReplyBtn\nwait 1\npress Reply1\nwait 5\npress ManagerImage\nwait 2\npress ManagerImage\nwait 14\npress CollectBtn\nwait 8\ntype Club Zero\nwait 2\npress ManagerImage\nwait 2";
+
+	/// <summary>A new game with the whole tutorial played, then 25 s for the first customers.</summary>
+	public static void PlayThrough ()
+	{
+		Game.Load ("Gameplay");
+		Game.Do (Table + "\n" + Staff + "\n" + Order + "\n" + Serve + "\n" + Dance + "\n" + End + "\nwait 25");
+	}
 }

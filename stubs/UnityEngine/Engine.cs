@@ -353,7 +353,8 @@ namespace UnityEngine
 				if (t == typeof (MonoBehaviour) || t == typeof (Behaviour) || t == typeof (Component) || t == typeof (Object) || t == typeof (Transform))
 					continue;
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					f.SetValue (to, CopyValue (map, f.GetValue (from)));
+					if (!f.IsInitOnly)
+						f.SetValue (to, CopyValue (map, f.GetValue (from)));
 			}
 		}
 
