@@ -702,15 +702,13 @@ public class Gameplay : MonoBehaviour
                                                                                                          PlayThisAudio(AudClips[5]);
                                                                                                        })
                         .Prop("localPosition", new Vector3(-0.1f, 0, -1.5f)).Ease(EaseType.EaseOutBounce).Delay(1.3f));
-				// The level index advances only after the popup animation has had time to start.
-				// The HUD text therefore reads the next level's target.
-				yield return (new WaitForSeconds(2f));
+				break;
+			case "CloseLevelUpPopup":
+				// The level rises once the popup, which shows and pays this level's rewards, closes.
 				GameConstants.CurrentXPLevel++;
 				hudItems.XPBar.dimensions = new Vector2(20, 50);
 				hudItems.CurrentXPLevel.text = GameConstants.CurrentXPLevel.ToString();
 				hudItems.CurrentXP.text = GameConstants.CurrentXP + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
-				break;
-			case "CloseLevelUpPopup":
 				ShowHideFadeScreen(0, false);
                 ShouldWaitToRefill= false;
                 StartCoroutine("FadeInOutMusic", false);
@@ -916,7 +914,6 @@ public class Gameplay : MonoBehaviour
         int price = int.Parse(prc);
         if (GameConstants.TotalCash >= price)
         {
-            GameConstants.TotalCash -= price;
             PlayThisAudio(AudClips[12]);
             // Store item names must follow "XX_NN": a two-letter tag, a separator, then a
             // two-digit number. Shorter names make Substring throw.
@@ -979,6 +976,7 @@ public class Gameplay : MonoBehaviour
                 }
 				HireStaff("DS", num);
 			}
+            GameConstants.TotalCash -= price;
 			UpdateCoins();
             int tempXPvalue = 0;
 
@@ -1699,15 +1697,12 @@ public class Gameplay : MonoBehaviour
 			float tempXp = hudItems.XPBar.dimensions.x + xpParts;
 			hudItems.XPBar.dimensions = new Vector2(tempXp, 50);
 			xpParts--;
-			// A width of 250 counts as a full bar. It resets to 20, the empty width also used at
-			// level-up, and the level rises even in the middle of the loop.
+			// A width of 250 counts as a full bar. It opens the level-up popup, which raises the
+			// level and resets the bar to 20, the empty width, when it closes.
 			if (hudItems.XPBar.dimensions.x >= 250)
 			{
-				CanDragCamera = false;
-				ShowHideFadeScreen(200, true);
-				GameConstants.CurrentXPLevel++;
-				hudItems.XPBar.dimensions = new Vector2(20, 50);
-                hudItems.CurrentXPLevel.text = GameConstants.CurrentXPLevel.ToString();
+				StartCoroutine("ButtonActions", "OpenLevelUpPopup");
+				break;
 			}
 		}
 		hudItems.CurrentXP.text = GameConstants.CurrentXP + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
@@ -1872,7 +1867,7 @@ public class Gameplay : MonoBehaviour
             ExtraGOs[9].SetActive(true);
             HOTween.To(ExtraGOs[9].transform, 0.3f, new TweenParms().Ease(EaseType.EaseInBounce).Prop("localScale", new Vector3(1f, 1f, 1f), false).OnComplete(()=>{
                 ExtraGOs[10].GetComponent<tk2dTextMesh>().text = "+" + GameConstants.TotalPendingPosts;
-                ExtraGOs[6].SetActive(true);
+                ExtraGOs[10].SetActive(true);
                 HOTween.To(ExtraGOs[10].transform, 0.3f, new TweenParms().Prop("localPosition", new Vector3(0, 0.0035f, -0.1f), false));
             }));
         }

@@ -269,9 +269,7 @@ public class LevelUpHandler : MonoBehaviour {
         Gameplay.Ref.PlayThisAudio(Gameplay.Ref.AudClips[(int)AUDIO.UIBUTTON]);
         float temp = 0.0f;
         bool fly = false;
-        // This ladder starts at 1 while the one in OnEnable starts at 0, so level 0 shows rewards
-        // but pays none here.
-        if (GameConstants.CurrentXPLevel >= 1 && GameConstants.CurrentXPLevel <= 4)
+        if (GameConstants.CurrentXPLevel >= 0 && GameConstants.CurrentXPLevel <= 4)
         {
             GameConstants.TotalCoins += PrimaryRewardValues[0, 1];
             GameConstants.TotalCash += PrimaryRewardValues[0, 2];

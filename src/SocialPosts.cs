@@ -486,6 +486,7 @@ public class SocialPosts : MonoBehaviour
 		// shorter than two characters, or one with a non-numeric tail, makes Substring or
 		// int.Parse throw.
 		int VIPPanalCustDetailIndex = int.Parse(Index.Substring(1, Index.Length - 1));
+		VIPPanalDetails[0].InviteBtn.gameObject.SetActive(false);
 		switch (Index.Substring(0, 1))
 		{
 			case "0":
@@ -755,8 +756,6 @@ public class SocialPosts : MonoBehaviour
 				// Replaces the post's likes with the reward instead of adding to them.
 				GameConstants.SetCustPostLikes(TempPostIndex, TempLike);
 				StartCoroutine("ShowIncreasingFollowers");
-				TempFollowers = 0;
-				TempLike = 0;
 				HomePostContents[PostCommentIndex].PlayerCommOverCust.text = PlayerCommentTexts[0].text;
 				if (!GameConstants.IsTutorialOn)
 				{

@@ -31,7 +31,7 @@ public class TempMain : MonoBehaviour {
 		GameConstants.SetCustPostCommentsNo (GameConstants.CustomerPostIndex, 12);
 		// Integer Random.Range excludes the upper bound, so a happy post adds 10 to 20 followers.
 		GameConstants.SocialFollowers += Random.Range (10, 21);
-		GameConstants.SetCustPostGender (GameConstants.CustomerPostIndex, "male");
+		GameConstants.SetCustPostGender (GameConstants.CustomerPostIndex, "Male");
 		GameConstants.SetCustPostMood (GameConstants.CustomerPostIndex, "Happy");
 		GameConstants.SetCustPostImportance (GameConstants.CustomerPostIndex, "VIP");
 		GameConstants.SetCustPostTime (GameConstants.CustomerPostIndex, 0);

@@ -25,6 +25,20 @@ public class ComponentsTests
 	}
 
 	[Fact]
+	public void JamesGetsTheMaleRepliesAndTheFirstReplyPaysAllItsFollowers ()
+	{
+		Play ();
+		SocialPosts s = SocialPosts.SocialPostRef;
+		int index = GameConstants.CustomerPostIndex;
+		Game.Do ("send TempMain JamesPost\nsend SocialPosts SocialBtnActions OpenSocialMedia\nwait 1");
+		string reply = System.Array.Find (s.HomePostContents, p => p.PlayerCommentBtn.value.EndsWith ("$" + index)).PlayerCommentBtn.value;
+		Assert.Contains ("PlayerComment_Happy_VIP_Male$", reply);
+		int followers = GameConstants.SocialFollowers;
+		Game.Do ("send SocialPosts PlayerCommentActions " + reply + "\npress Reply1\nwait 3");
+		Assert.InRange (GameConstants.SocialFollowers - followers, 150, 200);
+	}
+
+	[Fact]
 	public void AVipInviteShowsOnlyWhenItsRequirementsAreMet ()
 	{
 		Play ();
@@ -36,6 +50,8 @@ public class ComponentsTests
 		GameConstants.GamingMachineUnlockedIndex = 3;
 		Game.Do ("send SocialPosts VipPanalActions 00");
 		Assert.True (s.VIPPanalDetails [0].InviteBtn.gameObject.activeSelf);
+		Game.Do ("send SocialPosts VipPanalActions 11");
+		Assert.False (s.VIPPanalDetails [0].InviteBtn.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -53,6 +69,8 @@ public class ComponentsTests
 		Assert.Contains ("CustWork: Nurse", screen);
 		Assert.Equal (1, GameConstants.VIPUnlockIndex);
 		Assert.False (G.ExtraGOs [9].activeSelf);
+		SocialPosts.SocialPostRef.SetPlayerPost ("Photo_Gaming", "Screenshot");
+		Assert.Contains ("SocialBadgeText: +1", Game.Do ("wait 1\nshow"));
 	}
 
 	[Fact]
@@ -74,15 +92,29 @@ public class ComponentsTests
 	}
 
 	[Fact]
-	public void AFullXpBarRaisesTheLevel ()
+	public void AFullXpBarAfterTheTutorialOpensTheLevelUpWhichPaysWhatItCountsAndRaisesTheLevelOnce ()
 	{
-		Play ();
-		GameConstants.IsTutorialOn = false;
+		Tutorial.PlayThrough ();
+		int level = GameConstants.CurrentXPLevel, coins = GameConstants.TotalCoins, cash = GameConstants.TotalCash;
+		int decoratives = GameConstants.DecorativeUnlockedIndex;
 		G.hudItems.XPBar.dimensions = new Vector2 (248, 50);
 		G.UpdateXPMeter (60);
-		Assert.Equal (1, GameConstants.CurrentXPLevel);
-		Assert.Equal ("62/20", G.hudItems.CurrentXP.text);
-		Assert.True (G.hudItems.XPBar.dimensions.x < 250);
+		// Level 4 ends a tier: the popup counts that tier's rewards and Collect pays the same.
+		string screen = Game.Do ("wait 8\nshow");
+		Assert.Contains ("UnlockedItemName: Decorative", screen);
+		Assert.Contains ("CoinsReward: +1", screen);
+		Assert.Contains ("CashReward: +100", screen);
+		Assert.False (G.CanDragCamera);
+		Game.Do ("press CollectBtn\nwait 6");
+		Assert.Equal (coins + 1, GameConstants.TotalCoins);
+		Assert.Equal (cash + 100, GameConstants.TotalCash);
+		Assert.Equal (decoratives + 1, GameConstants.DecorativeUnlockedIndex);
+		Assert.Equal (level + 1, GameConstants.CurrentXPLevel);
+		Assert.False (G.AllPopups [2].Popups [0].activeSelf);
+		Assert.False (G.FadeScreen.gameObject.activeSelf);
+		Vector3 rig = G.transform.parent.position;
+		Game.Do ("drag 10 10");
+		Assert.NotEqual (rig, G.transform.parent.position);
 	}
 
 	[Fact]

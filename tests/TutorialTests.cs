@@ -27,11 +27,14 @@ public class TutorialTests
 		Assert.NotNull (G.ExtraGOs [3].transform.Find ("TB_01(Clone)"));
 		Assert.Equal (1, GameConstants.CurrentXPLevel);
 		Assert.Equal (16, GameConstants.ManagerDialogIndex);
+		Assert.Equal (1, GameConstants.WaiterUnlockedIndex);
+		Assert.Equal (1, GameConstants.BartenderUnlockedIndex);
 
 		Game.Do (Tutorial.Staff);
 		Assert.Single (G.NCChars [1].Characters);
 		Assert.Single (G.NCChars [5].Characters);
 		Assert.Contains ("Ready to ^CFBFF00FFOpen", G.ManagerRef.ManagerDialogs.text);
+		Assert.Equal (1, GameConstants.DecorativeUnlockedIndex);
 
 		Game.Do (Tutorial.Order);
 		Assert.Equal ("Jennifer Cruz", GameConstants.GetCustomerNameForOrder (1));
@@ -80,7 +83,8 @@ public class TutorialTests
 	public void StorePricesGiveXpByTierAndTooLittleCashBuysNothing ()
 	{
 		Game.Load ("Gameplay");
-		Game.Do ("wait 1\nsend MainCamera ButtonActions OpenStore\nwait 1");
+		Game.Do ("wait 1\nsend MainCamera ButtonActions OpenStore\nwait 1\ntap TB_02\nwait 1");
+		Assert.Equal (50000, GameConstants.TotalCash);
 		GameConstants.IsTutorialOn = false;
 		Game.Do ("tap TB_02\nwait 1");
 		Assert.Equal (35000, GameConstants.TotalCash);
