@@ -84,6 +84,8 @@ public class ClubRulesTests
 		Customer next = G.NCChars [6].Characters [0].GetComponent<Customer> ();
 		Assert.Equal (0, next.OutsideNCPosIndex);
 		Assert.Equal (GameConstants.PositionOutsideNC [0].x, next.transform.position.x, 0);
+		Game.Do ("wait 19");
+		Assert.Equal (GameConstants.CstmrSts.IdleWaiting, G.NCChars [0].Characters [0].GetComponent<Customer> ().CurrentStatus);
 	}
 
 	[Fact]

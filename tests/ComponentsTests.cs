@@ -25,7 +25,7 @@ public class ComponentsTests
 	}
 
 	[Fact]
-	public void JamesGetsTheMaleRepliesAndTheFirstReplyPaysAllItsFollowers ()
+	public void JamesGetsTheMaleRepliesTheFirstReplyPaysAllItsFollowersAndLikesGrow ()
 	{
 		Play ();
 		SocialPosts s = SocialPosts.SocialPostRef;
@@ -36,6 +36,10 @@ public class ComponentsTests
 		int followers = GameConstants.SocialFollowers;
 		Game.Do ("send SocialPosts PlayerCommentActions " + reply + "\npress Reply1\nwait 3");
 		Assert.InRange (GameConstants.SocialFollowers - followers, 150, 200);
+		int likes = GameConstants.GetCustPostLikes (index), comments = GameConstants.GetCustPostCommentsNo (index);
+		Game.Do ("wait 60");
+		Assert.True (GameConstants.GetCustPostLikes (index) > likes);
+		Assert.True (GameConstants.GetCustPostCommentsNo (index) >= comments);
 	}
 
 	[Fact]

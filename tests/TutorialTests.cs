@@ -107,6 +107,16 @@ public class TutorialTests
 		Assert.Equal (11.52f, second.position.z, 2);
 		Game.Do ("drag -6 8\nwait 1\nhold " + "TB_01(Clone)" + "\ndrag 6 4\nwait 1");
 		Assert.Equal (6f, G.ExtraGOs [3].transform.Find ("TB_01(Clone)").position.x, 0);
+		// A payment waits on the table: a tap while the camera still moves collects nothing.
+		Transform money = G.ExtraGOs [3].transform.Find ("TB_01(Clone)").GetChild (2);
+		money.name = "50";
+		money.gameObject.SetActive (true);
+		int cash = GameConstants.TotalCash;
+		G.CanDragCamera = true;
+		Game.Do ("drag 100 60 flick\ntap TB_01(Clone)");
+		Assert.Equal (cash, GameConstants.TotalCash);
+		Game.Do ("wait 1\ntap TB_01(Clone)");
+		Assert.Equal (cash + 50, GameConstants.TotalCash);
 	}
 
 	[Fact]
