@@ -365,6 +365,11 @@ public class Customer : MonoBehaviour {
 	}
 	public void DancingTimeOver(){
 		CurrentStatus = GameConstants .CstmrSts .IdleWaiting ;
+		GameConstants .NoOfCustDanceFloor -- ;
+		for(int i = 0 ; i < GameConstants .DanceFloorPosition .Length ; i++){
+			if(GameConstants .DanceFloorPosition [i].x == PathRef .target .x && GameConstants .DanceFloorPosition [i].z == PathRef .target .z)
+				GameConstants .DanceFloorPosition [i] = new Vector3 (PathRef .target .x , 0 , PathRef .target .z) ;
+		}
 		PlayThisAnim  ("idlestand") ;
 	}
 	

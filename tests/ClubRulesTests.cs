@@ -8,7 +8,7 @@ public class ClubRulesTests
 	static void Play ()
 	{
 		Game.Load ("Gameplay");
-		Game.Do ("wait 1");
+		Game.Do ("wait 3");
 		GameConstants.IsTutorialOn = false;
 	}
 
@@ -66,26 +66,40 @@ public class ClubRulesTests
 		Assert.Equal (190, GameConstants.TotalCoins);
 	}
 
+	static Customer SendTheFirstInTheQueueToDance ()
+	{
+		Customer first = G.NCChars [6].Characters [0].GetComponent<Customer> ();
+		Game.Do ("tap " + first.name + "\ntap DanceFloor\nwait 3");
+		return first;
+	}
+
 	[Fact]
-	public void TheDanceFloorIgnoresTapsPastItsLimit ()
+	public void TheDanceFloorIgnoresTapsPastItsLimitAndFreesASpotWhenADanceIsOver ()
 	{
 		Play ();
-		G.SpawnCustomers ();
-		G.SpawnCustomers ();
+		for (int i = 0; i < 4; i++)
+			G.SpawnCustomers ();
 		Game.Do ("wait 12");
-		GameConstants.NoOfCustDanceFloor = 2;
-		Game.Do ("tap David Williams\ntap DanceFloor");
-		Assert.NotEqual (GameConstants.CstmrSts.GoingForDance, G.NCChars [6].Characters [0].GetComponent<Customer> ().CurrentStatus);
-		GameConstants.NoOfCustDanceFloor = 0;
-		Game.Do ("tap David Williams\ntap DanceFloor\nwait 12");
-		Assert.Equal (GameConstants.CstmrSts.Dancing, G.NCChars [0].Characters [0].GetComponent<Customer> ().CurrentStatus);
-		Assert.Equal (1, GameConstants.NoOfCustDanceFloor);
+		Customer one = SendTheFirstInTheQueueToDance ();
+		Customer two = SendTheFirstInTheQueueToDance ();
+		Game.Do ("wait 3");
+		Assert.Equal (GameConstants.CstmrSts.Dancing, one.CurrentStatus);
+		Assert.Equal (GameConstants.CstmrSts.Dancing, two.CurrentStatus);
+		Customer three = SendTheFirstInTheQueueToDance ();
+		Assert.NotEqual (GameConstants.CstmrSts.GoingForDance, three.CurrentStatus);
 		// The queue closes up: the one left outside moves to the first spot.
-		Customer next = G.NCChars [6].Characters [0].GetComponent<Customer> ();
-		Assert.Equal (0, next.OutsideNCPosIndex);
-		Assert.Equal (GameConstants.PositionOutsideNC [0].x, next.transform.position.x, 0);
+		Assert.Equal (0, three.OutsideNCPosIndex);
+		Assert.Equal (GameConstants.PositionOutsideNC [0].x, three.transform.position.x, 0);
 		Game.Do ("wait 19");
-		Assert.Equal (GameConstants.CstmrSts.IdleWaiting, G.NCChars [0].Characters [0].GetComponent<Customer> ().CurrentStatus);
+		Assert.Equal (GameConstants.CstmrSts.IdleWaiting, one.CurrentStatus);
+		Assert.Equal (GameConstants.CstmrSts.IdleWaiting, two.CurrentStatus);
+		Assert.Contains (new Vector3 (one.PathRef.target.x, 0, one.PathRef.target.z), GameConstants.DanceFloorPosition);
+		Assert.Same (three, SendTheFirstInTheQueueToDance ());
+		Customer four = SendTheFirstInTheQueueToDance ();
+		Game.Do ("wait 3");
+		Assert.Equal (GameConstants.CstmrSts.Dancing, three.CurrentStatus);
+		Assert.Equal (GameConstants.CstmrSts.Dancing, four.CurrentStatus);
+		Assert.Equal (2, GameConstants.NoOfCustDanceFloor);
 	}
 
 	[Fact]
@@ -105,7 +119,7 @@ public class ClubRulesTests
 		Play ();
 		UnityEngine.Random.InitState (4);
 		G.SpawnCustomers ();
-		Game.Do ("wait 1");
+		Game.Do ("wait 3");
 		G.SpawnCustomers ();
 		Game.Do ("wait 12\ntap David Williams\ntap DanceFloor\ntap Jennifer Cruz\ntap DanceFloor\nwait 2");
 		Assert.Equal (0, Engine.ErrorCount);
