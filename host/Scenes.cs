@@ -48,6 +48,7 @@ public static class Scenes
 		path.endReachedDistance = 0.5f;
 		GameObject cam = Obj ("Camera", rig.transform);
 		cam.AddComponent<AudioSource> ();
+		cam.AddComponent<Camera> ();
 		path.Camera = cam.transform;
 		path.DanceFloorMat = new Material { name = "DanceFloorMat" };
 		path.FadeScreen = Add<tk2dSlicedSprite> ("FadeScreen", null, Vector3.zero, false);
@@ -221,6 +222,7 @@ public static class Scenes
 		g.AllPopups [0].Popups = new GameObject[7];
 		for (int i = 0; i < 7; i++)
 			g.AllPopups [0].Popups [i] = Button ("Tab" + i, tabs, new Vector3 (i * 0.5f - 1.5f, 0, 0), cam, "StoreButtonActions", values [i]);
+		Button ("CloseStore", g.AllPopups [1].Popups [0].transform, new Vector3 (2, 2, 0), cam, "ButtonActions", "CloseStorePopup");
 	}
 
 	/// <summary>The store: its panel, then rows 1 to 10 of items named as BuyStoreItems parses them.</summary>

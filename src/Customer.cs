@@ -83,7 +83,7 @@ public class Customer : MonoBehaviour {
 
 			return ;
 		}
-		else if(MyPopups[1].gameObject .activeSelf )
+		else if(MyPopups[1].gameObject .activeSelf && !HOTween.IsTweening(this.MyPopups[1]))
 		{
 			Gameplay .Ref .PlayThisAudio (Gameplay .Ref .AudClips [9]);			
 			HOTween.To(this.MyPopups[1], 1.5f, new TweenParms().Prop("position", Gameplay .Ref .ExtraGOs [5].transform.position + new Vector3 (0, 1.5f, 0), false).Ease(EaseType.EaseInOutCubic).OnComplete(() => {
@@ -156,7 +156,8 @@ public class Customer : MonoBehaviour {
 			
 		if(CurrentStatus != GameConstants .CstmrSts.WaitingOutsideClub ){
 			Gameplay .Ref .NCChars[6].Characters .Remove (this .gameObject) ;
-			Gameplay .Ref .NCChars[0].Characters .Add (this .gameObject) ;
+			if(!Gameplay .Ref .NCChars[0].Characters .Contains (this .gameObject))
+				Gameplay .Ref .NCChars[0].Characters .Add (this .gameObject) ;
 			Gameplay .Ref .StartCoroutine ("RepositionCustomersOutsideNC") ;			
 			this .CurrentStatus = GameConstants .CstmrSts.Walking ;
 			
@@ -269,6 +270,8 @@ public class Customer : MonoBehaviour {
 				Gameplay.Ref.UpdateXPMeter(5) ;
 			}else if(CustomerLevel == GameConstants.CstmrLvl.Important){
 				Gameplay.Ref.UpdateXPMeter(8) ;			
+			}else if(CustomerLevel == GameConstants.CstmrLvl.VIP){
+				Gameplay.Ref.UpdateXPMeter(12) ;
 			}
 			TargetReached();
 			if(GameConstants.ManagerDialogIndex == 24){
@@ -335,6 +338,7 @@ public class Customer : MonoBehaviour {
 		{			
 			if(index == DanceIndex){
 				PlayThisAnim (clip.clip .name );
+				break ;
 			}
 			else{
 				index ++ ;

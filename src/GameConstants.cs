@@ -208,6 +208,7 @@ public class GameConstants : ScriptableObject {
 	public static void ResetOrder(int OrderIndex){
 		SetOrderCookingTimer (OrderIndex, -1);
 		PlayerPrefs.DeleteKey ("ORDER_" + OrderIndex);
+		PlayerPrefs.Save ();
 	}
 
 	public static void SetCustomerNameForOrder(int OrderIndex,string CustomerName){

@@ -654,6 +654,8 @@ public class Gameplay : MonoBehaviour
 				}
                 break;
 			case "FastForwardCooking":
+				if (GameConstants.TotalCoins < 100)
+					break;
 				GameConstants.TotalCoins -= 100;
 				CoinsText.text = GameConstants.TotalCoins.ToString();
 				UnderCookPanel.FastForwardButton.gameObject.SetActive(false);
@@ -830,8 +832,10 @@ public class Gameplay : MonoBehaviour
 							AllPopups[1].Popups[i].SetActive(false);
 						}
 					}).Ease(EaseType.EaseInQuint));
+				ShowHideFadeScreen(0, false);
 				EnableButtons();
 				CanDragCamera = true;
+				CanInteractWithNC = true;
                 PlayThisAudio(AudClips[1]);
                 break;
             case "OpenNamingPanal":

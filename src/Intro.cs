@@ -49,6 +49,10 @@ public class Intro : MonoBehaviour
     void OnLanguageChanged(LanguageManager languageManager)
     {
     }
+    void OnDestroy()
+    {
+        LangMgr.OnChangeLanguage -= OnLanguageChanged;
+    }
     void ChangeLanguage(string lang)
     {
         GameConstants.CurrentLang = lang;

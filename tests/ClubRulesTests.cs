@@ -40,7 +40,9 @@ public class ClubRulesTests
 		Assert.Equal (-1, GameConstants.GetOrderCookingTimer (2));
 		GameConstants.SetOrder (1, "Cuba_Libre");
 		GameConstants.SetCustomerNameForOrder (1, "Linda Moore");
-		Game.Do ("tap BarCounter\npress Prepare\nwait 4");
+		GameConstants.TotalCoins = 50;
+		Game.Do ("tap BarCounter\npress Prepare\npress FastForward\nwait 4");
+		Assert.Equal (50, GameConstants.TotalCoins);
 		int left = GameConstants.GetOrderCookingTimer (1);
 		Assert.InRange (left, 5, 7);
 		Assert.Contains ("DishTimer: 0:0" + left, Game.Do ("show"));

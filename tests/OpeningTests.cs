@@ -21,6 +21,7 @@ public class OpeningTests
 		Assert.Equal ("Anim", Engine.SceneName);
 		Game.Do ("wait 14");
 		Assert.Null (Player.Find ("Camera").transform.parent);
+		Assert.Equal (10f, Game.Find<Camera> ("Camera").fieldOfView);
 		Assert.True (Player.Find ("LogoParts5").activeSelf);
 		bool saved = false;
 		for (int frame = 0; frame < 400 && Engine.SceneName == "Anim"; frame++) {

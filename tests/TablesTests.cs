@@ -21,8 +21,8 @@ public class TablesTests
 		Assert.Equal (-3f, Named ("Nancy Hughes").transform.parent.position.z, 0);
 		Assert.Equal ("TableOccupied", Named ("Mary Lopez").transform.parent.tag);
 
-		// A second tap while the only waiter walks to Mary keeps him hers.
-		Game.Do ("tap Mary Lopez\nwait 1\ntap Mary Lopez\nwait 7\ntap Mary Lopez\nwait 8\ntap Nancy Hughes\nwait 8\ntap Nancy Hughes\nwait 3");
+		// A second tap while the only waiter walks to Mary keeps him hers; one taken order is taken once.
+		Game.Do ("tap Mary Lopez\nwait 1\ntap Mary Lopez\nwait 7\ntap Mary Lopez\ntap Mary Lopez\nwait 8\ntap Nancy Hughes\nwait 8\ntap Nancy Hughes\nwait 3");
 		Assert.Contains ("OrderBadgeText: +2", Game.Do ("show"));
 		Assert.Equal ("Nancy Hughes", GameConstants.GetCustomerNameForOrder (2));
 

@@ -67,7 +67,7 @@ public class TutorialTests
 	public void TheStoreTabsShowTheirRowsAndLabels ()
 	{
 		Game.Load ("Gameplay");
-		Game.Do ("wait 1\nsend MainCamera ButtonActions OpenStore\nwait 1");
+		Game.Do ("wait 4\nsend MainCamera ButtonActions OpenStore\nwait 1");
 		Assert.True (G.AllPopups [1].Popups [1].activeSelf);
 		Assert.Equal ("Furniture", G.LocalizedTexts [2].text);
 		Game.Do ("press Tab0\npress Tab3");
@@ -77,6 +77,9 @@ public class TutorialTests
 		Game.Do ("press Tab1\npress Tab6");
 		Assert.True (G.AllPopups [1].Popups [5].activeSelf);
 		Assert.Equal ("Miscellaneous", G.LocalizedTexts [6].text);
+		Game.Do ("press CloseStore\nwait 1");
+		Assert.True (G.CanInteractWithNC);
+		Assert.False (G.FadeScreen.gameObject.activeSelf);
 	}
 
 	[Fact]

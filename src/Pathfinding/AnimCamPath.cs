@@ -57,7 +57,7 @@ namespace Pathfinding {
 				Camera.parent = null ;
 				HOTween.To(Camera, 3.0f, new TweenParms().Prop("rotation", Quaternion.Euler(90, 0, -90), false).Ease(EaseType.Linear));
 				HOTween.To(Camera, 3.5f, new TweenParms().Prop("position", new Vector3(0, 25, 10), false).Ease(EaseType.Linear));
-				HOTween.To(Camera, 3.5f, new TweenParms().Prop("fov", 10, false).Ease(EaseType.Linear));
+				HOTween.To(Camera.GetComponent<Camera>(), 3.5f, new TweenParms().Prop("fov", 10, false).Ease(EaseType.Linear));
 				
 				this.StartCoroutine ("ShowLogo") ;
 			}
