@@ -186,10 +186,10 @@ public class SocialPosts : MonoBehaviour
 	public void ShowCustomerPosts()
 	{
 		SocialFollowers.text = GameConstants.SocialFollowers.ToString();
-		int Temp = 4;
+		int Temp = 5;
 		// At most five rows are filled. With up to four posts, row i shows post i. Once more than
 		// four exist, Index is taken relative to CustomerPostIndex, with Temp counting down by one
-		// per row.
+		// per row, so the rows show the last five posts.
 		for (int i = 0; i < (GameConstants.CustomerPostIndex > 5 ? 5 : GameConstants.CustomerPostIndex); i++)
 		{
 			int Index;
@@ -226,7 +226,7 @@ public class SocialPosts : MonoBehaviour
 				HomePostContents[i].CustGameScreenshot.GetComponent<tk2dSprite>().SetSprite(GameConstants.GetCustPostScreenshot(Index));
 				HomePostContents[i].StaticBottom.transform.localPosition = new Vector3(0f, -0.249f, 0f);
 				HomePostContents[i].PostBGPanal.dimensions = new Vector2(1121.1f, 595f);
-				HomePostContents[i + 1].CustPostText.transform.parent.localPosition = new Vector3(0f, HomePostContents[i].CustPostText.transform.parent.localPosition.y - 1.15f, 0f);
+				HomePostContents[i + 1].CustPostText.transform.parent.parent.localPosition = new Vector3(0f, HomePostContents[i].CustPostText.transform.parent.parent.localPosition.y - 1.15f, 0f);
 			}
 			HomePostContents[i].CustPostComments.text = GameConstants.GetCustPostCommentsNo(Index).ToString();
 			HomePostContents[i].CustPostLikes.text = GameConstants.GetCustPostLikes(Index).ToString();
@@ -377,7 +377,7 @@ public class SocialPosts : MonoBehaviour
 		// five posts, rows 2, 3 and 4 each add 0.6, giving 2.4. The cap check lets it reach at
 		// most 3.0.
 		ProfileScrollableContent.ContentLength = 0.6f;
-		int Temp = 4;
+		int Temp = 5;
 		for (int i = 0; i < (GameConstants.PlayerPostIndex > 5 ? 5 : GameConstants.PlayerPostIndex); i++)
 		{
 			int Index;
@@ -399,6 +399,7 @@ public class SocialPosts : MonoBehaviour
 			}
 			else
 			{
+				ProfilePostContent[i].PlayerPostPic.gameObject.SetActive(true);
 				ProfilePostContent[i].ProfileStaticBottom.transform.localPosition = new Vector3(0f, -0.2f, 0f);
 				ProfilePostContent[i + 1].PlayerPostText.transform.parent.parent.parent.localPosition = new Vector3(0f, ProfilePostContent[i].PlayerPostText.transform.parent.parent.parent.localPosition.y - 0.8f, 0f);
 				ProfilePostContent[i].PlayerPostPic.SetSprite(GameConstants.GetPlayerPostPic(Index));
@@ -753,8 +754,9 @@ public class SocialPosts : MonoBehaviour
 				TempCommentingEffect.Play();
 				Gameplay.Ref.CanInteractWithNC = true;
 				DropDownPopup(InMediaPopups[5].transform, false);
-				// Replaces the post's likes with the reward instead of adding to them.
-				GameConstants.SetCustPostLikes(TempPostIndex, TempLike);
+				CommentPanalCalled = false;
+				// Adds the reward to the post's likes.
+				GameConstants.SetCustPostLikes(TempPostIndex, GameConstants.GetCustPostLikes(TempPostIndex) + TempLike);
 				StartCoroutine("ShowIncreasingFollowers");
 				HomePostContents[PostCommentIndex].PlayerCommOverCust.text = PlayerCommentTexts[0].text;
 				if (!GameConstants.IsTutorialOn)
@@ -773,9 +775,10 @@ public class SocialPosts : MonoBehaviour
 				Gameplay.Ref.ManagerRef.PointerIcon.gameObject.SetActive(false);
 				InMediaPopups[0].SetActive(false);
 				DropDownPopup(InMediaPopups[5].transform, false);
+				CommentPanalCalled = false;
 				TempCommentingEffect.Play();
 				HomePostContents[PostCommentIndex].PlayerCommOverCust.text = PlayerCommentTexts[1].text;
-				GameConstants.SetCustPostLikes(TempPostIndex, TempLike);
+				GameConstants.SetCustPostLikes(TempPostIndex, GameConstants.GetCustPostLikes(TempPostIndex) + TempLike);
 				StartCoroutine("ShowIncreasingFollowers");
 				if (!GameConstants.IsTutorialOn)
 				{
@@ -796,9 +799,10 @@ public class SocialPosts : MonoBehaviour
 				Gameplay.Ref.ManagerRef.PointerIcon.gameObject.SetActive(false);
 				InMediaPopups[0].SetActive(false);
 				DropDownPopup(InMediaPopups[5].transform, false);
+				CommentPanalCalled = false;
 				TempCommentingEffect.Play();
 				HomePostContents[PostCommentIndex].PlayerCommOverCust.text = PlayerCommentTexts[2].text;
-				GameConstants.SetCustPostLikes(TempPostIndex, TempLike);
+				GameConstants.SetCustPostLikes(TempPostIndex, GameConstants.GetCustPostLikes(TempPostIndex) + TempLike);
 				StartCoroutine("ShowIncreasingFollowers");
 				if (!GameConstants.IsTutorialOn)
 				{
@@ -1251,15 +1255,15 @@ public class SocialPosts : MonoBehaviour
 
 	void IncreaseLikesandComments()
 	{
-		// Index serves both as the stored post index and as the HomePostContents row, so
-		// HomePostContents must have more entries than CurrentCustomerIndex. The loop includes
-		// CurrentCustomerIndex itself.
-		for (int Index = 0; Index <= GameConstants.CurrentCustomerIndex; Index++)
+		// Every stored post gains. Row is the HomePostContents row that shows post Index, laid
+		// out as in ShowCustomerPosts; posts older than the last five have none.
+		for (int Index = 0; Index < GameConstants.CustomerPostIndex; Index++)
 		{
+			int Row = Index - (GameConstants.CustomerPostIndex > 5 ? GameConstants.CustomerPostIndex - 5 : 0);
 			switch (GameConstants.GetCustPostMood(Index))
 			{
 				case "Happy":
-					HomePostContents[Index].PlayerCommentBtn.gameObject.SetActive(true);
+					if (Row >= 0) HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(true);
 					if (GameConstants.GetCustPostImportance(Index) == "VIP")
 					{
 						GameConstants.SetCustPostLikes(Index, GameConstants.GetCustPostLikes(Index) + Random.Range(150, 201));
@@ -1277,7 +1281,7 @@ public class SocialPosts : MonoBehaviour
 					}
 					break;
 				case "Sad":
-					HomePostContents[Index].PlayerCommentBtn.gameObject.SetActive(true);
+					if (Row >= 0) HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(true);
 					if (GameConstants.GetCustPostImportance(Index) == "VIP")
 					{
 						// Sad posts still gain likes but take followers away. No lower bound is
@@ -1297,7 +1301,7 @@ public class SocialPosts : MonoBehaviour
 					}
 					break;
 				case "Normal":
-					HomePostContents[Index].PlayerCommentBtn.gameObject.SetActive(false);
+					if (Row >= 0) HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(false);
 					if (GameConstants.GetCustPostImportance(Index) == "VIP")
 					{
 						GameConstants.SetCustPostLikes(Index, GameConstants.GetCustPostLikes(Index) + Random.Range(150, 201));

@@ -29,17 +29,30 @@ public class ComponentsTests
 	{
 		Play ();
 		SocialPosts s = SocialPosts.SocialPostRef;
+		// Six posts before James's, the first shown with a screenshot: the feed shows the last five.
+		for (int i = 0; i < 6; i++)
+			s.SetHappyCustomerPost ("Linda Moore");
+		GameConstants.SetCustPostScreenshot (2, "Customer_Drink_Post");
 		int index = GameConstants.CustomerPostIndex;
 		Game.Do ("send TempMain JamesPost\nsend SocialPosts SocialBtnActions OpenSocialMedia\nwait 1");
-		string reply = System.Array.Find (s.HomePostContents, p => p.PlayerCommentBtn.value.EndsWith ("$" + index)).PlayerCommentBtn.value;
-		Assert.Contains ("PlayerComment_Happy_VIP_Male$", reply);
+		Assert.Equal ("James", s.HomePostContents [4].CustName.text);
+		Transform first = s.HomePostContents [0].CustPostText.transform.parent.parent;
+		Assert.Equal (first.localPosition.y - 1.15f, s.HomePostContents [1].CustPostText.transform.parent.parent.localPosition.y, 3);
+		string reply = s.HomePostContents [4].PlayerCommentBtn.value;
+		Assert.Contains ("PlayerComment_Happy_VIP_Male$" + index, reply);
+		// The like timer is held off while the reply pays its followers; the feed's next opening restarts it.
+		s.CancelInvoke ("IncreaseLikesandComments");
 		int followers = GameConstants.SocialFollowers;
 		Game.Do ("send SocialPosts PlayerCommentActions " + reply + "\npress Reply1\nwait 3");
 		Assert.InRange (GameConstants.SocialFollowers - followers, 150, 200);
+		// After a reply, a reply button opens the panel again.
+		Game.Do ("send SocialPosts PlayerCommentActions " + reply + "\nwait 1");
+		Assert.Equal (1f, s.InMediaPopups [5].transform.localScale.y);
 		int likes = GameConstants.GetCustPostLikes (index), comments = GameConstants.GetCustPostCommentsNo (index);
-		Game.Do ("wait 60");
+		Game.Do ("send SocialPosts SocialBtnActions OpenSocialMedia\nwait 60");
 		Assert.True (GameConstants.GetCustPostLikes (index) > likes);
 		Assert.True (GameConstants.GetCustPostCommentsNo (index) >= comments);
+		Assert.Equal (0, Engine.ErrorCount);
 	}
 
 	[Fact]
@@ -59,11 +72,11 @@ public class ComponentsTests
 	}
 
 	[Fact]
-	public void TheCustomersTabListsCustomersAndTheBadgeCountsUnseenPosts ()
+	public void TheCustomersAndProfileTabsListTheirEntriesAndTheBadgeCountsUnseenPosts ()
 	{
 		Play ();
 		G.CustomersNames.Add ("Linda Moore");
-		SocialPosts.SocialPostRef.SetPlayerPost ("Photo_Gaming", "Screenshot");
+		SocialPosts.SocialPostRef.SetPlayerPost (string.Empty, "Upgrade");
 		Assert.Contains ("SocialBadgeText: +1", Game.Do ("wait 1\nshow"));
 		GameConstants.VIPUnlockIndex = 1;
 		Game.Do ("send SocialPosts SocialBtnActions OpenSocialMedia\npress SocialCustomersBtn");
@@ -75,6 +88,12 @@ public class ComponentsTests
 		Assert.False (G.ExtraGOs [9].activeSelf);
 		SocialPosts.SocialPostRef.SetPlayerPost ("Photo_Gaming", "Screenshot");
 		Assert.Contains ("SocialBadgeText: +1", Game.Do ("wait 1\nshow"));
+		// The profile shows the last five posts; the row that had no picture shows the next one's.
+		for (int i = 0; i < 4; i++)
+			SocialPosts.SocialPostRef.SetPlayerPost ("Photo_Gaming", "Screenshot");
+		Game.Do ("send SocialPosts SocialBtnActions OpenSocialMedia");
+		Assert.True (SocialPosts.SocialPostRef.ProfilePostContent [0].PlayerPostPic.gameObject.activeSelf);
+		Assert.Equal (GameConstants.GetPlayerPost (5), SocialPosts.SocialPostRef.ProfilePostContent [4].PlayerPostText.text);
 	}
 
 	[Fact]
