@@ -781,8 +781,8 @@ public class LevelUpHandler : MonoBehaviour {
             Vector3 PrimaryPanalScale = UnlockedItemPanal[PrimaryPanalIndex].transform.localScale;
             float TimeStep = 0.2f;
             // Amounts of 10 or more are shown through a lerp that starts at 20% and steps 2% every
-            // 0.02 s. Smaller amounts tick up by one every 0.5 s; for example, 3 shows +0..+3 over
-            // four ticks, or 2 s.
+            // 0.02 s, then snap to the amount. Smaller amounts tick up by one every 0.5 s; for
+            // example, 3 shows +0..+3 over four ticks, or 2 s.
             if (TargetAmount[count] >= 10)
             {
                 TimeStep = 0.2f;
@@ -797,6 +797,7 @@ public class LevelUpHandler : MonoBehaviour {
                         break;
                     }
                 }
+                UnlockedItemPanal[ctr].transform.GetComponent<tk2dTextMesh>().text = "+" + TargetAmount[count];
             }
             else
             {

@@ -101,6 +101,7 @@ public class ComponentsTests
 	{
 		Play ();
 		GameConstants.CurrentXPLevel = 6;
+		GameConstants.WaiterUnlockedIndex = 1;
 		G.AllPopups [2].Popups [0].SetActive (true);
 		Assert.Equal ("Dancer_1(Clone)", G.AllPopups [7].Popups [1].transform.GetChild (2).name);
 		Assert.Equal ("Dancer", G.AllPopups [7].Popups [1].transform.Find ("UnlockedItemName").GetComponent<tk2dTextMesh> ().text);
@@ -112,6 +113,11 @@ public class ComponentsTests
 		Game.Do ("wait 5");
 		Assert.False (G.AllPopups [2].Popups [0].activeSelf);
 		Assert.Equal ("+0", LevelUpHandler.LevelUpRef.UnlockedItemPanal [5].GetComponent<tk2dTextMesh> ().text);
+		// A tier XP of 10 counts all the way up.
+		GameConstants.CurrentXPLevel = 15;
+		G.AllPopups [2].Popups [0].SetActive (true);
+		Game.Do ("wait 8");
+		Assert.Equal ("+10", LevelUpHandler.LevelUpRef.UnlockedItemPanal [4].GetComponent<tk2dTextMesh> ().text);
 	}
 
 	[Fact]
