@@ -1263,7 +1263,8 @@ public class SocialPosts : MonoBehaviour
 			switch (GameConstants.GetCustPostMood(Index))
 			{
 				case "Happy":
-					if (Row >= 0) HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(true);
+					if (Row >= 0)
+						HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(true);
 					if (GameConstants.GetCustPostImportance(Index) == "VIP")
 					{
 						GameConstants.SetCustPostLikes(Index, GameConstants.GetCustPostLikes(Index) + Random.Range(150, 201));
@@ -1281,7 +1282,8 @@ public class SocialPosts : MonoBehaviour
 					}
 					break;
 				case "Sad":
-					if (Row >= 0) HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(true);
+					if (Row >= 0)
+						HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(true);
 					if (GameConstants.GetCustPostImportance(Index) == "VIP")
 					{
 						// Sad posts still gain likes but take followers away. No lower bound is
@@ -1301,7 +1303,8 @@ public class SocialPosts : MonoBehaviour
 					}
 					break;
 				case "Normal":
-					if (Row >= 0) HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(false);
+					if (Row >= 0)
+						HomePostContents[Row].PlayerCommentBtn.gameObject.SetActive(false);
 					if (GameConstants.GetCustPostImportance(Index) == "VIP")
 					{
 						GameConstants.SetCustPostLikes(Index, GameConstants.GetCustPostLikes(Index) + Random.Range(150, 201));
