@@ -64,7 +64,7 @@ public static class Scenes
 	{
 		Transform ui = UICamera ().transform;
 
-		// Social media first: Gameplay.Start calls SocialPostRef.Temp.
+		// Social media first: Gameplay.Start calls SocialPostRef.SetCustomerPersonalities.
 		GameObject socialGO = Obj ("SocialPosts", null);
 		SocialPosts social = socialGO.AddComponent<SocialPosts> ();
 

@@ -117,7 +117,7 @@ public class Gameplay : MonoBehaviour
         GameConstants.ClubName = "NightClub Miami";
         GameConstants.CustomerPostIndex = 0;
         GameConstants.PlayerPostIndex = 0;
-        SocialPosts.SocialPostRef.Temp();
+        SocialPosts.SocialPostRef.SetCustomerPersonalities();
 
 
         GameConstants.CurrentXPLevel = 0;

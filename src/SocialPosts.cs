@@ -186,16 +186,16 @@ public class SocialPosts : MonoBehaviour
 	public void ShowCustomerPosts()
 	{
 		SocialFollowers.text = GameConstants.SocialFollowers.ToString();
-		int Temp = 5;
+		int PostsBack = 5;
 		// At most five rows are filled. With up to four posts, row i shows post i. Once more than
-		// four exist, Index is taken relative to CustomerPostIndex, with Temp counting down by one
-		// per row, so the rows show the last five posts.
+		// four exist, Index is taken relative to CustomerPostIndex, with PostsBack counting down by
+		// one per row, so the rows show the last five posts.
 		for (int i = 0; i < (GameConstants.CustomerPostIndex > 5 ? 5 : GameConstants.CustomerPostIndex); i++)
 		{
 			int Index;
 			if (GameConstants.CustomerPostIndex > 4)
 			{
-				Index = (GameConstants.CustomerPostIndex - Temp);
+				Index = (GameConstants.CustomerPostIndex - PostsBack);
 			}
 			else
 			{
@@ -352,7 +352,7 @@ public class SocialPosts : MonoBehaviour
 					}
 					break;
 			}
-			Temp -= 1;
+			PostsBack -= 1;
 			if (i > 0)
 			{
 				// The length grows by 0.75 for each row after the first, but only while it is at
@@ -377,13 +377,13 @@ public class SocialPosts : MonoBehaviour
 		// five posts, rows 2, 3 and 4 each add 0.6, giving 2.4. The cap check lets it reach at
 		// most 3.0.
 		ProfileScrollableContent.ContentLength = 0.6f;
-		int Temp = 5;
+		int PostsBack = 5;
 		for (int i = 0; i < (GameConstants.PlayerPostIndex > 5 ? 5 : GameConstants.PlayerPostIndex); i++)
 		{
 			int Index;
 			if (GameConstants.PlayerPostIndex > 4)
 			{
-				Index = (GameConstants.PlayerPostIndex - Temp);
+				Index = (GameConstants.PlayerPostIndex - PostsBack);
 			}
 			else
 			{
@@ -414,7 +414,7 @@ public class SocialPosts : MonoBehaviour
 					ProfileScrollableContent.ContentLength += 0.6f;
 				}
 			}
-			Temp -= 1;
+			PostsBack -= 1;
 		}
 	}
 
@@ -554,14 +554,14 @@ public class SocialPosts : MonoBehaviour
 		{
 			Gameplay.Ref.ManagerRef.NextDialog();
 		}
-		// A value without a '$' leaves Array with a single element, and reading Array[1] then
+		// A value without a '$' leaves Parts with a single element, and reading Parts[1] then
 		// throws.
-		string[] Array = ButtonAction.Split(new char[]
+		string[] Parts = ButtonAction.Split(new char[]
 		{
 			'$'
 		});
-		string Value = Array[0];
-		string CustIndex = Array[1];
+		string Value = Parts[0];
+		string CustIndex = Parts[1];
 		// The button value has the form "<row><key>$<postIndex>" and is built in
 		// ShowCustomerPosts. For "2PlayerComment_Sad_VIP_Male$7" the row is 2, the key is
 		// "PlayerComment_Sad_VIP_Male" and the stored post index is 7. Only the first character is
@@ -875,9 +875,9 @@ public class SocialPosts : MonoBehaviour
 		// net +12.
 		while (TempFollowers > 0)
 		{
-			int temp = Random.Range(5, 20);
-			GameConstants.SocialFollowers += temp;
-			TempFollowers -= temp;
+			int Step = Random.Range(5, 20);
+			GameConstants.SocialFollowers += Step;
+			TempFollowers -= Step;
 			if (TempFollowers < 5)
 			{
 				GameConstants.SocialFollowers += TempFollowers;
@@ -888,19 +888,19 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetPlayerPost_Upgrade(int PlayerPostIndex)
+	public string GetPlayerPost_Upgrade(int LineNo)
 	{
 
 		int Index;
 		// PostIndex is a one-shot setting, since every selector resets it to -1 before returning.
 		// An argument of 0 always picks a random line, and Random.Range(1, 5) gives 1..4.
-		if (PostIndex == -1 || PlayerPostIndex == 0)
+		if (PostIndex == -1 || LineNo == 0)
 		{
 			Index = Random.Range(1, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -924,18 +924,18 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetPlayerPost_Screenshots(int PlayerPostIndex)
+	public string GetPlayerPost_Screenshots(int LineNo)
 	{
 		int Index;
 		// An argument of 0 picks a random line from 1..4. While PostIndex is -1, a non-zero
 		// argument selects that line directly.
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			Index = Random.Range(1, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -961,17 +961,17 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetPlayerComm_Sad(int PlayerPostIndex)
+	public string GetPlayerComm_Sad(int LineNo)
 	{
 		int Index;
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			// Random replies come from 1..6.
 			Index = Random.Range(1, 7);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -997,16 +997,16 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetPlayerComm_Happy(int PlayerPostIndex)
+	public string GetPlayerComm_Happy(int LineNo)
 	{
 		int Index;
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			Index = Random.Range(1, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -1028,16 +1028,16 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetPlayerComm_Normal(int PlayerPostIndex)
+	public string GetPlayerComm_Normal(int LineNo)
 	{
 		int Index;
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			Index = Random.Range(1, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -1075,18 +1075,18 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetCustPost_Happy(int PlayerPostIndex)
+	public string GetCustPost_Happy(int LineNo)
 	{
 
 		int Index;
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			// The random pick is only 2..4, so every other line needs an explicit argument.
 			Index = Random.Range(2, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -1149,17 +1149,17 @@ public class SocialPosts : MonoBehaviour
 
 	}
 
-	public string GetCustPost_Sad(int PlayerPostIndex)
+	public string GetCustPost_Sad(int LineNo)
 	{
 
 		int Index;
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			Index = Random.Range(1, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -1209,17 +1209,17 @@ public class SocialPosts : MonoBehaviour
 		}
 	}
 
-	public string GetCustPost_Normal(int PlayerPostIndex)
+	public string GetCustPost_Normal(int LineNo)
 	{
 
 		int Index;
-		if (PostIndex != -1 || PlayerPostIndex == 0)
+		if (PostIndex != -1 || LineNo == 0)
 		{
 			Index = Random.Range(1, 5);
 		}
-		else if (PlayerPostIndex != 0)
+		else if (LineNo != 0)
 		{
-			Index = PlayerPostIndex;
+			Index = LineNo;
 		}
 		else
 		{
@@ -1348,11 +1348,12 @@ public class SocialPosts : MonoBehaviour
 	}
 
 	/// <summary>
-	/// When Level is true, IncreaseValue is added; when it is false, IncreaseValue is subtracted.
+	/// When IsIncreased is true, IncreaseValue is added; when it is false, IncreaseValue is
+	/// subtracted.
 	/// </summary>
-	public void HandleFollowers(int IncreaseValue, bool Level)
+	public void HandleFollowers(int IncreaseValue, bool IsIncreased)
 	{
-		if (Level)
+		if (IsIncreased)
 			GameConstants.SocialFollowers += IncreaseValue;
 		else
 			GameConstants.SocialFollowers -= IncreaseValue;
@@ -1374,7 +1375,7 @@ public class SocialPosts : MonoBehaviour
 	/// arrays need at least 15 and 8 entries, and the eight VIP entries line up with the VIP cases
 	/// "0".."7".
 	/// </summary>
-	public void Temp()
+	public void SetCustomerPersonalities()
 	{
 		GameConstants.SetCustWork(GameConstants.CustomerNames[0], "IT Technician");
 		GameConstants.SetCustLikes(GameConstants.CustomerNames[0], "Vodka, Video games");
