@@ -103,10 +103,10 @@ public class Customer : MonoBehaviour {
 			
 			// Let the Chef get the Order
 			
-			for(int i1=1;i1<4;i1++){
-				if(GameConstants .GetOrder (i1) == string.Empty ){
-					GameConstants .SetOrder(i1,this .DrinkName); 																	
-					GameConstants .SetCustomerNameForOrder(i1, name) ;
+			for(int i=1;i<4;i++){
+				if(GameConstants .GetOrder (i) == string.Empty ){
+					GameConstants .SetOrder(i,this .DrinkName); 																	
+					GameConstants .SetCustomerNameForOrder(i, name) ;
 					GameConstants .TotalPendingOrder ++ ;
 					Gameplay .Ref .NotifyOrder() ;																		
 					break ;

@@ -761,12 +761,8 @@ public class GameConstants : ScriptableObject {
 	public static string GetCustMoodPic(string CustName){
 		return PlayerPrefs.GetString ( CustName + "_MOOD_PIC");
 	}
-	/// <summary>
-	/// The second parameter holds the mood text, despite its name; it is stored under the
-	/// _MOOD_TEXT suffix.
-	/// </summary>
-	public static void SetCustMoodText(string CustName,string CustMoodPic){
-		PlayerPrefs.SetString ( CustName + "_MOOD_TEXT", CustMoodPic);
+	public static void SetCustMoodText(string CustName,string CustMoodText){
+		PlayerPrefs.SetString ( CustName + "_MOOD_TEXT", CustMoodText);
 		PlayerPrefs.Save ();
 	}
 	public static string GetCustMoodText(string CustName){

@@ -45,7 +45,7 @@ public class Gameplay : MonoBehaviour
     bool ShouldWaitToRefill = false;
     bool GoJustOnceInStore = false;
 
-    float DanceFloorIndex = 0;
+    float DanceFloorOffset = 0;
     public int DeltaXP = 0;
     int CurrentOrderNumber = 1;
     float CurrentColorIndex = 0.955f;
@@ -157,8 +157,8 @@ public class Gameplay : MonoBehaviour
     {
         // Alternates the texture offset between 0 and 0.2 on each one-second tick, giving a
         // two-frame floor animation.
-        DanceFloorIndex = DanceFloorIndex == 0 ? 0.2f : 0;
-        DanceFloorMat.mainTextureOffset = new Vector2(DanceFloorIndex, 0);
+        DanceFloorOffset = DanceFloorOffset == 0 ? 0.2f : 0;
+        DanceFloorMat.mainTextureOffset = new Vector2(DanceFloorOffset, 0);
     }
     void ChangeDiscoLight()
     {
@@ -668,15 +668,15 @@ public class Gameplay : MonoBehaviour
                 if(GameConstants.IsTutorialOn)
                 {
                     HOTween.To(hudItems.XPBar, 0.5f, new TweenParms().Prop("dimensions", new Vector2(250, 50), false).Ease(EaseType.Linear));
-                    int Templevel = GameConstants.CurrentXP;
+                    int ShownXP = GameConstants.CurrentXP;
                     // The remaining XP is split into tenths for a count-up animation. For example,
                     // CurrentXP 2 and target 102 give diff 10, so the text shows 2, 12, ... 92 and
                     // then snaps to the target.
-                    var diff = (GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel] - Templevel)/10;
-                    while (Templevel < GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel])
+                    var diff = (GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel] - ShownXP)/10;
+                    while (ShownXP < GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel])
                     {
-                        hudItems.CurrentXP.text = Templevel + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
-                        Templevel += (int)diff;
+                        hudItems.CurrentXP.text = ShownXP + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
+                        ShownXP += (int)diff;
                         yield return new WaitForSeconds(0.05f);
                     }
                     hudItems.CurrentXP.text = GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel] + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];

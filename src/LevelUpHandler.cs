@@ -639,14 +639,14 @@ public class LevelUpHandler : MonoBehaviour {
                 case "StreamingTv" :
                     break;
                 case "PrivateStage" :
-                    GameObject TempPrivateStage = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Private_Party/Private_Part_stage_")).Append(GameConstants.PrivateStageUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject PrivateStage = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Private_Party/Private_Part_stage_")).Append(GameConstants.PrivateStageUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
-                    TempPrivateStage.transform.parent = RewardIconSprite.transform.parent;
-                    TempPrivateStage.transform.Rotate(new Vector3(0,180,0));
-                    TempPrivateStage.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
-                    TempPrivateStage.transform.localPosition = new Vector3(0,-0.05f,-0.1f);
-                    TempPrivateStage.transform.GetChild(1).gameObject.layer = 5;
-                    TempInstantiated.Add(TempPrivateStage);
+                    PrivateStage.transform.parent = RewardIconSprite.transform.parent;
+                    PrivateStage.transform.Rotate(new Vector3(0,180,0));
+                    PrivateStage.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
+                    PrivateStage.transform.localPosition = new Vector3(0,-0.05f,-0.1f);
+                    PrivateStage.transform.GetChild(1).gameObject.layer = 5;
+                    TempInstantiated.Add(PrivateStage);
                     RewardNameText.text = "Private Stage";
 
                     break;
@@ -724,13 +724,13 @@ public class LevelUpHandler : MonoBehaviour {
                     break;
                 case "Bartender" :
                    
-                    GameObject BartenderS1 = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/Bartenders/Bartender_")).Append((GameConstants.BartenderUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.BartenderUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject BartenderUpgrade = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/Bartenders/Bartender_")).Append((GameConstants.BartenderUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.BartenderUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
-                    BartenderS1.transform.parent = RewardIconSprite.transform.parent;
-                    BartenderS1.transform.Rotate(new Vector3(0,180,0));
-                    BartenderS1.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
-                    BartenderS1.transform.localPosition = new Vector3(0,-0.05f,-0.1f);
-                    TempInstantiated.Add(BartenderS1);
+                    BartenderUpgrade.transform.parent = RewardIconSprite.transform.parent;
+                    BartenderUpgrade.transform.Rotate(new Vector3(0,180,0));
+                    BartenderUpgrade.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
+                    BartenderUpgrade.transform.localPosition = new Vector3(0,-0.05f,-0.1f);
+                    TempInstantiated.Add(BartenderUpgrade);
                     RewardNameText.text = "Bartender";
                     break;
                 case "Dancer":

@@ -21,7 +21,7 @@ namespace Pathfinding {
 		/// </summary>
 		protected Vector3 lastTarget;
 		
-		private float	DanceFloorIndex ;
+		private float	DanceFloorOffset ;
 		public Material		DanceFloorMat ;
 		public Transform	Camera ;
 		
@@ -186,25 +186,25 @@ namespace Pathfinding {
 	
 			// The offset is applied before it advances, so each tick shows the previous step: 0,
 			// 0.1, 0.2 and so on.
-			DanceFloorMat.mainTextureOffset = new Vector2(DanceFloorIndex,0) ;
-			DanceFloorIndex += 0.1f ;
+			DanceFloorMat.mainTextureOffset = new Vector2(DanceFloorOffset,0) ;
+			DanceFloorOffset += 0.1f ;
 			
 			// Once past 1 the offset restarts near zero and the material picks one of four colours
 			// at random; Range(0,4) returns 0 to 3.
-			if(DanceFloorIndex>1)
+			if(DanceFloorOffset>1)
 			{
-				DanceFloorIndex = 0.01f ;
-				int a=UnityEngine.Random.Range(0,4) ;
-				if(a==0){
+				DanceFloorOffset = 0.01f ;
+				int ColorIndex=UnityEngine.Random.Range(0,4) ;
+				if(ColorIndex==0){
 					DanceFloorMat.color=new Color32(150,157,40,255) ;
 				}
-				if(a==1){
+				if(ColorIndex==1){
 					DanceFloorMat.color=new Color32(55,158,247,255) ;		
 				}
-				if(a==2){
+				if(ColorIndex==2){
 					DanceFloorMat.color=new Color32(0,40,200,255) ;		
 				}
-				if(a==3){
+				if(ColorIndex==3){
 					DanceFloorMat.color=new Color32(252,255,95,255) ;
 				}
 			}
