@@ -219,7 +219,6 @@ public class Gameplay : MonoBehaviour
     void Gesture_onChargeStartE(ChargedInfo cInfo)
     {
         Ray ray = Camera.main.ScreenPointToRay(cInfo.pos);
-        RaycastHit hit;
     }
 
     void Gesture_onChargingE(ChargedInfo cInfo)
@@ -488,7 +487,7 @@ public class Gameplay : MonoBehaviour
                         if (GameConstants.ManagerDialogIndex == 35)
                         {
                             Ref.ManagerRef.PointerIcon.gameObject.SetActive(false);
-                            ExtraGOs[4].gameObject.SetActive(false);
+                            ExtraGOs[4].SetActive(false);
                             ManagerRef.NextDialog();
                         }
                         // Dance slots are free while their y is below 900. A taken slot is marked
@@ -676,7 +675,7 @@ public class Gameplay : MonoBehaviour
                     while (ShownXP < GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel])
                     {
                         hudItems.CurrentXP.text = ShownXP + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
-                        ShownXP += (int)diff;
+                        ShownXP += diff;
                         yield return new WaitForSeconds(0.05f);
                     }
                     hudItems.CurrentXP.text = GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel] + "/" + GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
@@ -1575,8 +1574,7 @@ public class Gameplay : MonoBehaviour
 					IngredientInfo[index].IngredientImage.gameObject.SetActive(true);				
 					IngredientInfo[index].IngredientImage.SetSprite(ServItms.GetIngredients(ordr)[index]);
 					IngredientInfo[index].IngredientQuantity.text = "1/" + GameConstants.GetIngredientsQuantity(ServItms.GetIngredients(ordr)[index]);
-					string temp = ServItms.GetIngredients(ordr)[index].Replace("_", " ");
-					IngredientInfo[index].IngredientName.text = temp;
+					IngredientInfo[index].IngredientName.text = ServItms.GetIngredients(ordr)[index].Replace("_", " ");
 					IngredientInfo[index].IngredientAvailableIcon.gameObject.SetActive(true);
 					// During the tutorial every ingredient counts as available, so the first drink
 					// can always be prepared.

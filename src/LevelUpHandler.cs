@@ -267,8 +267,6 @@ public class LevelUpHandler : MonoBehaviour {
     public void ClaimLevelUpRewards()
     {
         Gameplay.Ref.PlayThisAudio(Gameplay.Ref.AudClips[(int)AUDIO.UIBUTTON]);
-        float temp = 0.0f;
-        bool fly = false;
         if (GameConstants.CurrentXPLevel >= 0 && GameConstants.CurrentXPLevel <= 4)
         {
             GameConstants.TotalCoins += PrimaryRewardValues[0, 1];
@@ -470,7 +468,7 @@ public class LevelUpHandler : MonoBehaviour {
             // On landing, the XP bar grows by 30 in width, its height is set to 50, and CurrentXP
             // rises by 3, whatever the tier's XP value.
             float WidthVal = Gameplay.Ref.hudItems.XPBar.dimensions.x;
-            Gameplay.Ref.hudItems.XPBar.dimensions = new Vector2((WidthVal += 30),50);
+            Gameplay.Ref.hudItems.XPBar.dimensions = new Vector2(WidthVal + 30, 50);
             GameConstants.CurrentXP += 3; Gameplay.Ref.hudItems.CurrentXP.text = GameConstants.CurrentXP.ToString()+"/"+GameConstants.TargetXPLevel[GameConstants.CurrentXPLevel];
             
         }));
@@ -494,7 +492,7 @@ public class LevelUpHandler : MonoBehaviour {
         {
             TrailAnims[1].Stop();
             UnlockedItemPanal[5].SetActive(false);
-            Gameplay.Ref.CoinsText.text = GameConstants.TotalCoins.ToString() + string.Empty;
+            Gameplay.Ref.CoinsText.text = GameConstants.TotalCoins.ToString();
             Gameplay.Ref.PlayThisAudio(Gameplay.Ref.AudClips[(int)AUDIO.RUM_SHAKE_POUR_SOUND]);
             
         }));
@@ -517,7 +515,7 @@ public class LevelUpHandler : MonoBehaviour {
         {
             TrailAnims[2].Stop();
             UnlockedItemPanal[6].SetActive(false);
-            Gameplay.Ref.CashText.text = GameConstants.TotalCash.ToString() + string.Empty;
+            Gameplay.Ref.CashText.text = GameConstants.TotalCash.ToString();
             Gameplay.Ref.PlayThisAudio(Gameplay.Ref.AudClips[(int)AUDIO.RUM_SHAKE_POUR_SOUND]);
         }));
 
@@ -547,8 +545,8 @@ public class LevelUpHandler : MonoBehaviour {
     {
         for (int i = 0; i < Gameplay.Ref.AllPopups[Index].Popups.Length; i++)
         {
-            tk2dSprite RewardIconSprite =  (Gameplay.Ref.AllPopups[Index].Popups[i].transform.Find("RewardIcon")).gameObject.GetComponent<tk2dSprite>() as tk2dSprite;
-            tk2dTextMesh RewardNameText = (Gameplay.Ref.AllPopups[Index].Popups[i].transform.Find("UnlockedItemName")).gameObject.GetComponent<tk2dTextMesh>() as tk2dTextMesh;
+            tk2dSprite RewardIconSprite = Gameplay.Ref.AllPopups[Index].Popups[i].transform.Find("RewardIcon").GetComponent<tk2dSprite>();
+            tk2dTextMesh RewardNameText = Gameplay.Ref.AllPopups[Index].Popups[i].transform.Find("UnlockedItemName").GetComponent<tk2dTextMesh>();
             // The icon shown is the next one for its category, read from that category's current
             // counter. This runs before ClaimLevelUpRewards advances the counters.
             switch (LevelUnlockables[GameConstants.CurrentXPLevel][i])
@@ -804,7 +802,7 @@ public class LevelUpHandler : MonoBehaviour {
                 while (TempAmount <= TargetAmount[count])
                 {
                     yield return new WaitForSeconds(0.5f);
-                    UnlockedItemPanal[ctr].transform.GetComponent<tk2dTextMesh>().text = "+"+ TempAmount + string.Empty;
+                    UnlockedItemPanal[ctr].transform.GetComponent<tk2dTextMesh>().text = "+" + TempAmount;
                     TempAmount++;
                 }
             }

@@ -142,7 +142,7 @@ public class Manager : MonoBehaviour
 			ManagerImage.SetSprite ("manager_happy");
 			Gameplay.Ref.FocusOn ("FirstCustomerOutsideNC");
 			TapToContinueText.gameObject.SetActive (false);
-			PointerIcon.gameObject.gameObject.SetActive (true);
+			PointerIcon.gameObject.SetActive (true);
 			// The pointer leaves the UI and points at a world object. Its position, rotation and
 			// scale of 5 are in world space, on layer 0.
 			PointerIcon.transform.parent = null;
@@ -219,7 +219,7 @@ public class Manager : MonoBehaviour
 			PointerIcon.parent = tk2dCamera.Instance.transform;
 			PointerIcon.localPosition = new Vector3 (1.26f, -0.64f, 8.96f);
 			PointerIcon.localRotation = Quaternion.Euler (0, 0, 0);
-			PointerIcon.localScale = Vector3.one * 1.0f;
+			PointerIcon.localScale = Vector3.one;
 			PointerIcon.gameObject.layer = 5;
 			break;
 		case 27:
@@ -246,7 +246,7 @@ public class Manager : MonoBehaviour
 			Gameplay.Ref.CallSpotlight (Gameplay.Ref.TempTutObjects.transform);
 			ShowHidePopup (true);
 			TapToContinueText.gameObject.SetActive (false);
-			PointerIcon.gameObject.gameObject.SetActive (true);
+			PointerIcon.gameObject.SetActive (true);
 			PointerIcon.transform.parent = null;
 			PointerIcon.gameObject.layer = 0;
 			PointerIcon.transform.position = new Vector3 (-13.63f, 2.18f, 4.75f);
@@ -441,6 +441,6 @@ public class Manager : MonoBehaviour
 	{
 		PointerIcon.gameObject.SetActive (true);
 		// Slides the pointer to the target in 0.3 seconds at a constant speed.
-		HOTween.To (PointerIcon, 0.3f, new TweenParms ().Prop ("localPosition", new Vector3 (TargetPosition.x, TargetPosition.y, TargetPosition.z)).Ease (EaseType.Linear));
+		HOTween.To (PointerIcon, 0.3f, new TweenParms ().Prop ("localPosition", TargetPosition).Ease (EaseType.Linear));
 	}
 }

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class Placement : MonoBehaviour
 {
-	public Placement ()
-	{
-	}
 	void Start ()
 	{
 		
@@ -15,7 +12,7 @@ public class Placement : MonoBehaviour
 	/// </summary>
 	void OnTriggerStay (Collider coll)
 	{
-		if (coll.gameObject.gameObject.CompareTag ("DineTable")) {
+		if (coll.gameObject.CompareTag ("DineTable")) {
 			Gameplay.Ref.CanPlaceObject = false;
 			Gameplay.Ref.PlacementIndicator.color = Color.red;
 		}
@@ -27,7 +24,7 @@ public class Placement : MonoBehaviour
 	/// </summary>
 	void OnTriggerExit (Collider coll)
 	{
-		if (coll.gameObject.gameObject.CompareTag ("DineTable")) {
+		if (coll.gameObject.CompareTag ("DineTable")) {
 			Gameplay.Ref.CanPlaceObject = true;
 			Gameplay.Ref.PlacementIndicator.color = Color.green;
 		}

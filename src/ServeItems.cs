@@ -51,10 +51,6 @@ public class ServeItems {
 	List<string[]> DrinksList;
 
 
-	public ServeItems () {
-	
-	}
-
 	/// <summary>
 	/// Starting stock is set before the tables are built, so calling Init again also resets every
 	/// listed ingredient back to 1.

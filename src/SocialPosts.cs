@@ -223,7 +223,7 @@ public class SocialPosts : MonoBehaviour
 			else
 			{
 				HomePostContents[i].CustGameScreenshot.gameObject.SetActive(true);
-				HomePostContents[i].CustGameScreenshot.GetComponent<tk2dSprite>().SetSprite(GameConstants.GetCustPostScreenshot(Index));
+				HomePostContents[i].CustGameScreenshot.SetSprite(GameConstants.GetCustPostScreenshot(Index));
 				HomePostContents[i].StaticBottom.transform.localPosition = new Vector3(0f, -0.249f, 0f);
 				HomePostContents[i].PostBGPanal.dimensions = new Vector2(1121.1f, 595f);
 				HomePostContents[i + 1].CustPostText.transform.parent.parent.localPosition = new Vector3(0f, HomePostContents[i].CustPostText.transform.parent.parent.localPosition.y - 1.15f, 0f);
@@ -367,7 +367,7 @@ public class SocialPosts : MonoBehaviour
 		// first run comes 3..29 s later, and the interval of 10..29 s is drawn once.
 		if (!IsInvoking("IncreaseLikesandComments"))
 		{
-			InvokeRepeating("IncreaseLikesandComments", (float)Random.Range(3, 30), (float)Random.Range(10, 30));
+			InvokeRepeating("IncreaseLikesandComments", Random.Range(3, 30), Random.Range(10, 30));
 		}
 	}
 
@@ -486,7 +486,7 @@ public class SocialPosts : MonoBehaviour
 		// case and the rest is the panel row, so "33" selects case "3" and panel 3. A value
 		// shorter than two characters, or one with a non-numeric tail, makes Substring or
 		// int.Parse throw.
-		int VIPPanalCustDetailIndex = int.Parse(Index.Substring(1, Index.Length - 1));
+		int VIPPanalCustDetailIndex = int.Parse(Index.Substring(1));
 		VIPPanalDetails[0].InviteBtn.gameObject.SetActive(false);
 		switch (Index.Substring(0, 1))
 		{
@@ -556,10 +556,7 @@ public class SocialPosts : MonoBehaviour
 		}
 		// A value without a '$' leaves Parts with a single element, and reading Parts[1] then
 		// throws.
-		string[] Parts = ButtonAction.Split(new char[]
-		{
-			'$'
-		});
+		string[] Parts = ButtonAction.Split('$');
 		string Value = Parts[0];
 		string CustIndex = Parts[1];
 		// The button value has the form "<row><key>$<postIndex>" and is built in
@@ -567,8 +564,8 @@ public class SocialPosts : MonoBehaviour
 		// "PlayerComment_Sad_VIP_Male" and the stored post index is 7. Only the first character is
 		// read as the row, so rows must stay within 0..9.
 		PostCommentIndex = int.Parse(Value.Substring(0, 1));
-		int CommentPostIndex = int.Parse(CustIndex.Substring(0, CustIndex.Length));
-		switch (Value.Substring(1, Value.Length - 1))
+		int CommentPostIndex = int.Parse(CustIndex);
+		switch (Value.Substring(1))
 		{
 			case "PlayerComment_Happy_VIP_Male":
 				InMediaPopups[0].SetActive(true);
@@ -579,145 +576,145 @@ public class SocialPosts : MonoBehaviour
 				TempFollowers = Random.Range(150, 201);
 				// While PostIndex is -1, each fixed argument selects that reply. Each call leaves
 				// PostIndex at -1 for the next, so the three texts stay as listed.
-				PlayerCommentTexts[0].text = GetPlayerComm_Happy(1) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Happy(2) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Happy(3) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Happy(1);
+				PlayerCommentTexts[1].text = GetPlayerComm_Happy(2);
+				PlayerCommentTexts[2].text = GetPlayerComm_Happy(3);
 				break;
 			case "PlayerComment_Happy_VIP_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(150, 201);
 				TempFollowers = Random.Range(150, 201);
-				PlayerCommentTexts[0].text = GetPlayerComm_Happy(4) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Happy(1) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Happy(2) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Happy(4);
+				PlayerCommentTexts[1].text = GetPlayerComm_Happy(1);
+				PlayerCommentTexts[2].text = GetPlayerComm_Happy(2);
 				break;
 			case "PlayerComment_Happy_Norm_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(50, 100);
 				TempFollowers = Random.Range(50, 100);
-				PlayerCommentTexts[0].text = GetPlayerComm_Happy(3) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Happy(4) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Happy(1) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Happy(3);
+				PlayerCommentTexts[1].text = GetPlayerComm_Happy(4);
+				PlayerCommentTexts[2].text = GetPlayerComm_Happy(1);
 				break;
 			case "PlayerComment_Happy_Norm_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(50, 100);
 				TempFollowers = Random.Range(50, 100);
-				PlayerCommentTexts[0].text = GetPlayerComm_Happy(2) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Happy(3) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Happy(4) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Happy(2);
+				PlayerCommentTexts[1].text = GetPlayerComm_Happy(3);
+				PlayerCommentTexts[2].text = GetPlayerComm_Happy(4);
 				break;
 			case "PlayerComment_Happy_Important_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(100, 150);
 				TempFollowers = Random.Range(100, 150);
-				PlayerCommentTexts[0].text = GetPlayerComm_Happy(1) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Happy(2) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Happy(3) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Happy(1);
+				PlayerCommentTexts[1].text = GetPlayerComm_Happy(2);
+				PlayerCommentTexts[2].text = GetPlayerComm_Happy(3);
 				break;
 			case "PlayerComment_Happy_Important_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(100, 150);
 				TempFollowers = Random.Range(100, 150);
-				PlayerCommentTexts[0].text = GetPlayerComm_Happy(4) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Happy(1) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Happy(2) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Happy(4);
+				PlayerCommentTexts[1].text = GetPlayerComm_Happy(1);
+				PlayerCommentTexts[2].text = GetPlayerComm_Happy(2);
 				break;
 			case "PlayerComment_Sad_VIP_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(150, 201);
 				TempFollowers = Random.Range(150, 201);
-				PlayerCommentTexts[0].text = GetPlayerComm_Sad(3) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Sad(4) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Sad(1) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Sad(3);
+				PlayerCommentTexts[1].text = GetPlayerComm_Sad(4);
+				PlayerCommentTexts[2].text = GetPlayerComm_Sad(1);
 				break;
 			case "PlayerComment_Sad_VIP_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(150, 201);
 				TempFollowers = Random.Range(150, 201);
-				PlayerCommentTexts[0].text = GetPlayerComm_Sad(2) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Sad(3) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Sad(4) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Sad(2);
+				PlayerCommentTexts[1].text = GetPlayerComm_Sad(3);
+				PlayerCommentTexts[2].text = GetPlayerComm_Sad(4);
 				break;
 			case "PlayerComment_Sad_Norm_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(50, 100);
 				TempFollowers = Random.Range(50, 100);
-				PlayerCommentTexts[0].text = GetPlayerComm_Sad(1) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Sad(2) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Sad(3) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Sad(1);
+				PlayerCommentTexts[1].text = GetPlayerComm_Sad(2);
+				PlayerCommentTexts[2].text = GetPlayerComm_Sad(3);
 				break;
 			case "PlayerComment_Sad_Norm_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(50, 100);
 				TempFollowers = Random.Range(50, 100);
-				PlayerCommentTexts[0].text = GetPlayerComm_Sad(4) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Sad(1) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Sad(2) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Sad(4);
+				PlayerCommentTexts[1].text = GetPlayerComm_Sad(1);
+				PlayerCommentTexts[2].text = GetPlayerComm_Sad(2);
 				break;
 			case "PlayerComment_Sad_Important_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(100, 150);
 				TempFollowers = Random.Range(100, 150);
-				PlayerCommentTexts[0].text = GetPlayerComm_Sad(3) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Sad(4) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Sad(1) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Sad(3);
+				PlayerCommentTexts[1].text = GetPlayerComm_Sad(4);
+				PlayerCommentTexts[2].text = GetPlayerComm_Sad(1);
 				break;
 			case "PlayerComment_Sad_Important_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(100, 150);
 				TempFollowers = Random.Range(100, 150);
-				PlayerCommentTexts[0].text = GetPlayerComm_Sad(2) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Sad(3) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Sad(4) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Sad(2);
+				PlayerCommentTexts[1].text = GetPlayerComm_Sad(3);
+				PlayerCommentTexts[2].text = GetPlayerComm_Sad(4);
 				break;
 			case "PlayerComment_Normal_VIP_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(150, 201);
 				TempFollowers = Random.Range(150, 201);
-				PlayerCommentTexts[0].text = GetPlayerComm_Normal(1) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Normal(2) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Normal(3) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Normal(1);
+				PlayerCommentTexts[1].text = GetPlayerComm_Normal(2);
+				PlayerCommentTexts[2].text = GetPlayerComm_Normal(3);
 				break;
 			case "PlayerComment_Normal_VIP_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(150, 201);
 				TempFollowers = Random.Range(150, 201);
-				PlayerCommentTexts[0].text = GetPlayerComm_Normal(4) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Normal(5) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Normal(6) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Normal(4);
+				PlayerCommentTexts[1].text = GetPlayerComm_Normal(5);
+				PlayerCommentTexts[2].text = GetPlayerComm_Normal(6);
 				break;
 			case "PlayerComment_Normal_Norm_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(50, 100);
 				TempFollowers = Random.Range(50, 100);
-				PlayerCommentTexts[0].text = GetPlayerComm_Normal(7) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Normal(8) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Normal(9) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Normal(7);
+				PlayerCommentTexts[1].text = GetPlayerComm_Normal(8);
+				PlayerCommentTexts[2].text = GetPlayerComm_Normal(9);
 				break;
 			case "PlayerComment_Normal_Norm_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(50, 100);
 				TempFollowers = Random.Range(50, 100);
-				PlayerCommentTexts[0].text = GetPlayerComm_Normal(10) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Normal(11) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Normal(12) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Normal(10);
+				PlayerCommentTexts[1].text = GetPlayerComm_Normal(11);
+				PlayerCommentTexts[2].text = GetPlayerComm_Normal(12);
 				break;
 			case "PlayerComment_Normal_Important_Male":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(100, 150);
 				TempFollowers = Random.Range(100, 150);
-				PlayerCommentTexts[0].text = GetPlayerComm_Normal(7) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Normal(8) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Normal(9) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Normal(7);
+				PlayerCommentTexts[1].text = GetPlayerComm_Normal(8);
+				PlayerCommentTexts[2].text = GetPlayerComm_Normal(9);
 				break;
 			case "PlayerComment_Normal_Important_Female":
 				InMediaPopups[0].SetActive(true);
 				TempLike = Random.Range(100, 150);
 				TempFollowers = Random.Range(100, 150);
-				PlayerCommentTexts[0].text = GetPlayerComm_Normal(10) + string.Empty;
-				PlayerCommentTexts[1].text = GetPlayerComm_Normal(11) + string.Empty;
-				PlayerCommentTexts[2].text = GetPlayerComm_Normal(12) + string.Empty;
+				PlayerCommentTexts[0].text = GetPlayerComm_Normal(10);
+				PlayerCommentTexts[1].text = GetPlayerComm_Normal(11);
+				PlayerCommentTexts[2].text = GetPlayerComm_Normal(12);
 				break;
 		}
 		TempPostIndex = CommentPostIndex;
