@@ -561,7 +561,7 @@ public class LevelUpHandler : MonoBehaviour {
                     // Resource names are 1-based: counter 0 loads "Table_1". The model replaces
                     // the flat sprite, is turned 180 degrees to face the camera and is scaled to
                     // 0.1.
-                    GameObject Table_Chair = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Tables/Table_")).Append(GameConstants.TB_ChairUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject Table_Chair = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Tables/Table_" + (GameConstants.TB_ChairUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     Table_Chair.transform.parent = RewardIconSprite.transform.parent;
                     Table_Chair.transform.Rotate(new Vector3(0,180,0));
@@ -580,7 +580,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardIconSprite.gameObject.SetActive(false);
                     break;
                 case "Barcounter" :
-                    GameObject Barcounter = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Bar/Bar_Counter_")).Append(GameConstants.BarcounterUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject Barcounter = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Bar/Bar_Counter_" + (GameConstants.BarcounterUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     Barcounter.transform.parent = RewardIconSprite.transform.parent;
                     Barcounter.transform.Rotate(new Vector3(0,180,0));
@@ -591,7 +591,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Bar Counter";
                     break;
                 case "GamingMachine" :
-                    GameObject GamingMachine = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Arcade/Gaming_")).Append(GameConstants.GamingMachineUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject GamingMachine = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Arcade/Gaming_" + (GameConstants.GamingMachineUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     GamingMachine.transform.parent = RewardIconSprite.transform.parent;
                     GamingMachine.transform.Rotate(new Vector3(0,180,0));
@@ -602,7 +602,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Gaming Machine";
                     break;
                 case "DJSet" :
-                    GameObject DJSet = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/DJTable/DJ_Table_")).Append(GameConstants.DJSetUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject DJSet = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/DJTable/DJ_Table_" + (GameConstants.DJSetUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     DJSet.transform.parent = RewardIconSprite.transform.parent;
                     // The DJ set and speakers are turned -90 degrees instead of 180, and they set
@@ -614,7 +614,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "DJ Set";
                     break;
                 case "DJSpeakers" :
-                    GameObject DJSpeakers = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/DJTable/DJ_Speakers")).Append(GameConstants.DJSpeakersUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject DJSpeakers = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/DJTable/DJ_Speakers" + (GameConstants.DJSpeakersUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     DJSpeakers.transform.parent = RewardIconSprite.transform.parent;
                     DJSpeakers.transform.Rotate(new Vector3(0,-90,0));
@@ -624,7 +624,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "DJ Speakers";
                     break;
                 case "StreamingSofa" :
-                    GameObject StreamingSofa = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/StreamingRoom/StreamingRoom_Sofa_")).Append(GameConstants.StreamingSofaUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject StreamingSofa = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/StreamingRoom/StreamingRoom_Sofa_" + (GameConstants.StreamingSofaUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     StreamingSofa.transform.parent = RewardIconSprite.transform.parent;
                     StreamingSofa.transform.Rotate(new Vector3(0,180,0));
@@ -637,7 +637,7 @@ public class LevelUpHandler : MonoBehaviour {
                 case "StreamingTv" :
                     break;
                 case "PrivateStage" :
-                    GameObject PrivateStage = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Private_Party/Private_Part_stage_")).Append(GameConstants.PrivateStageUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject PrivateStage = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Private_Party/Private_Part_stage_" + (GameConstants.PrivateStageUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     PrivateStage.transform.parent = RewardIconSprite.transform.parent;
                     PrivateStage.transform.Rotate(new Vector3(0,180,0));
@@ -651,7 +651,7 @@ public class LevelUpHandler : MonoBehaviour {
                 case "VIPFountain" :
                     break;
                 case "VIPStripFloor" :
-                    GameObject VIPStripFloor = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/VIP/Vip_Strip_Floor_")).Append(GameConstants.VIPStripFloorUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject VIPStripFloor = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/VIP/Vip_Strip_Floor_" + (GameConstants.VIPStripFloorUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     VIPStripFloor.transform.parent = RewardIconSprite.transform.parent;
                     VIPStripFloor.transform.Rotate(new Vector3(0,180,0));
@@ -664,7 +664,7 @@ public class LevelUpHandler : MonoBehaviour {
                 case "VIPCust" :
                     break;
                 case "PrivateBigTable" :
-                    GameObject PrivateBigTable = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Private_Party/Private_Party_BigTable_")).Append(GameConstants.PrivateBigTableUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject PrivateBigTable = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Private_Party/Private_Party_BigTable_" + (GameConstants.PrivateBigTableUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     PrivateBigTable.transform.parent = RewardIconSprite.transform.parent;
                     PrivateBigTable.transform.Rotate(new Vector3(0,180,0));
@@ -675,7 +675,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Private Big Table";
                     break;
                 case "VIPSofa" :
-                    GameObject VIPSofa = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/VIP/Vip_Room_Sofa_")).Append(GameConstants.VIPSofaUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject VIPSofa = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/VIP/Vip_Room_Sofa_" + (GameConstants.VIPSofaUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     VIPSofa.transform.parent = RewardIconSprite.transform.parent;
                     VIPSofa.transform.Rotate(new Vector3(0,180,0));
@@ -686,7 +686,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "VIP Sofa";
                     break;
                 case "Decorative" :
-                    GameObject Decorative = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Decoratives/Decoratives_")).Append(GameConstants.DecorativeUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject Decorative = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Decoratives/Decoratives_" + (GameConstants.DecorativeUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     Decorative.transform.parent = RewardIconSprite.transform.parent;
                     Decorative.transform.Rotate(new Vector3(0,180,0));
@@ -699,7 +699,7 @@ public class LevelUpHandler : MonoBehaviour {
                 
                     // Zero-pads to two digits: counter 0 loads "Waiter_01" and counter 9 loads
                     // "Waiter_10".
-                    GameObject WaiterUpgrade = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/Waiters/Waiter_")).Append((GameConstants.WaiterUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.WaiterUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject WaiterUpgrade = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Staff/Waiters/Waiter_" + ((GameConstants.WaiterUnlockedIndex < 9) ? "0" : string.Empty) + (GameConstants.WaiterUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     WaiterUpgrade.transform.parent = RewardIconSprite.transform.parent;
                     WaiterUpgrade.transform.Rotate(new Vector3(0,180,0));
@@ -709,7 +709,7 @@ public class LevelUpHandler : MonoBehaviour {
                     RewardNameText.text = "Waiter";
                     break;
                 case "DJ" :
-                    GameObject DJUpgrade = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/DJs/DJ_")).Append((GameConstants.DJUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.DJUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject DJUpgrade = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Staff/DJs/DJ_" + ((GameConstants.DJUnlockedIndex < 9) ? "0" : string.Empty) + (GameConstants.DJUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     DJUpgrade.transform.parent = RewardIconSprite.transform.parent;
                     DJUpgrade.transform.Rotate(new Vector3(0,180,0));
@@ -722,7 +722,7 @@ public class LevelUpHandler : MonoBehaviour {
                     break;
                 case "Bartender" :
                    
-                    GameObject BartenderUpgrade = (GameObject)Instantiate(Resources.Load((new System.Text.StringBuilder().Append("UpgradeIconPrefabs/Staff/Bartenders/Bartender_")).Append((GameConstants.BartenderUnlockedIndex < 9) ? "0" : string.Empty).Append(GameConstants.BartenderUnlockedIndex+1).ToString()), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
+                    GameObject BartenderUpgrade = (GameObject)Instantiate(Resources.Load("UpgradeIconPrefabs/Staff/Bartenders/Bartender_" + ((GameConstants.BartenderUnlockedIndex < 9) ? "0" : string.Empty) + (GameConstants.BartenderUnlockedIndex+1)), RewardIconSprite.transform.position, Quaternion.Euler(0f, 0f, 0f));
                     RewardIconSprite.gameObject.SetActive(false);
                     BartenderUpgrade.transform.parent = RewardIconSprite.transform.parent;
                     BartenderUpgrade.transform.Rotate(new Vector3(0,180,0));
