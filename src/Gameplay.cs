@@ -446,7 +446,7 @@ public class Gameplay : MonoBehaviour
                         ManagerRef.PointerIcon.gameObject.SetActive(false);
 						GameConstants.TotalCash += int.Parse(hit.collider.transform.GetChild(2).name);
 						UpdateCoins();
-                        PlayThisAudio(AudClips[2]);
+                        PlayThisAudio(AudClips[(int)AUDIO.CASH_SOUND]);
 						HOTween.Kill(hit.collider.transform.GetChild(2).transform);
 						// The coin sprite rises and fades. The particle burst on child 3 plays
 						// once the rise finishes.
@@ -612,7 +612,7 @@ public class Gameplay : MonoBehaviour
                     CancelInvoke("KeepCheckingOrders");
                 }
                 StopCoroutine("ShowPreparingAnim");
-                PlayThisAudio(AudClips[0]);
+                PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
                 break;
 			case "ServeOrder":
                 if (GameConstants.IsTutorialOn)
@@ -623,7 +623,7 @@ public class Gameplay : MonoBehaviour
                 CanInteractWithNC = true;
                 CanDragCamera = true;
                 ShowHideFadeScreen(0, false);
-                PlayThisAudio(AudClips[0]);
+                PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
                 CancelInvoke("KeepCheckingOrders");
                 for (int i = 0; i < NCChars[0].Characters.Count; i++)
 				{
@@ -661,7 +661,7 @@ public class Gameplay : MonoBehaviour
 				GameConstants.SetOrderCookingTimer(CurrentOrderNumber, 0);
 				UnderCookPanel.ServeButton.gameObject.SetActive(true);
 				HOTween.To(UnderCookPanel.ServeButton.transform, 0.8f, new TweenParms().Prop("localScale", new Vector3(1.05f, 1.05f, 1.05f), false).Loops(2, LoopType.Yoyo).Ease(EaseType.EaseOutBounce));
-                PlayThisAudio(AudClips[0]);
+                PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
                 break;
 			case "OpenLevelUpPopup":
                 if(GameConstants.IsTutorialOn)
@@ -723,7 +723,7 @@ public class Gameplay : MonoBehaviour
                         ManagerRef.NextDialog();
                     }
 				}));
-                PlayThisAudio(AudClips[0]);
+                PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
 				break;
 			case "OpenStore":
                 if(GameConstants.IsTutorialOn)
@@ -1051,7 +1051,7 @@ public class Gameplay : MonoBehaviour
 		{
 			return;
 		}
-        PlayThisAudio(AudClips[0]);
+        PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
 		switch (str)
 		{
 			case "Interior":
@@ -1318,7 +1318,7 @@ public class Gameplay : MonoBehaviour
         {
             yield break;
         }
-        PlayThisAudio(AudClips[0]);
+        PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
 		// "OpenMarket" is put into the cook button's value when ingredients are missing, so the
 		// same button opens the ingredient market instead.
 		if (OrdrNo == "OpenMarket")
@@ -1507,7 +1507,7 @@ public class Gameplay : MonoBehaviour
 	void ShowOrderItemDetails(string OrderNo)
 	{
 		CurrentOrderNumber = int.Parse(OrderNo);
-        PlayThisAudio(AudClips[0]);
+        PlayThisAudio(AudClips[(int)AUDIO.UIBUTTON]);
 		if (GameConstants.GetOrder(CurrentOrderNumber) == string.Empty)
 		{
 			IngredientInfo[CurrentOrderNumber - 1].CookDishButton.gameObject.SetActive(false);
