@@ -765,15 +765,15 @@ public class LevelUpHandler : MonoBehaviour {
 
 
     /// <summary>
-    /// Counts the three rewards up in turn, one second after the popup opens. ctr walks the text
-    /// slots 4..6, count walks the row as xp, coins, cash, and PrimaryPanalIndex walks the icon
-    /// slots 7..9.
+    /// Counts the three rewards up in turn, one second after the popup opens. TextPanalIndex walks
+    /// the text slots 4..6, RewardIndex walks the row as xp, coins, cash, and PrimaryPanalIndex
+    /// walks the icon slots 7..9.
     /// </summary>
     IEnumerator ShowIncrementingText(int[] TargetAmount)
     {
-        int ctr = 4, count = 0,PrimaryPanalIndex = 7;
+        int TextPanalIndex = 4, RewardIndex = 0,PrimaryPanalIndex = 7;
         yield return new WaitForSeconds(1);
-        while (ctr <= 6)
+        while (TextPanalIndex <= 6)
         {
             int TempAmount = 0;
             Vector3 PrimaryPanalScale = UnlockedItemPanal[PrimaryPanalIndex].transform.localScale;
@@ -781,28 +781,28 @@ public class LevelUpHandler : MonoBehaviour {
             // Amounts of 10 or more are shown through a lerp that starts at 20% and steps 2% every
             // 0.02 s, then snap to the amount. Smaller amounts tick up by one every 0.5 s; for
             // example, 3 shows +0..+3 over four ticks, or 2 s.
-            if (TargetAmount[count] >= 10)
+            if (TargetAmount[RewardIndex] >= 10)
             {
                 TimeStep = 0.2f;
-                for (int i = 0; i <= TargetAmount[count]; i++)
+                for (int i = 0; i <= TargetAmount[RewardIndex]; i++)
                 {
                     yield return new WaitForSeconds(0.02f);
-                    float LerpedValue = Mathf.Lerp(0,TargetAmount[count], TimeStep);
+                    float LerpedValue = Mathf.Lerp(0,TargetAmount[RewardIndex], TimeStep);
                     TimeStep += 0.02f;
-                    UnlockedItemPanal[ctr].transform.GetComponent<tk2dTextMesh>().text = "+"+((int)LerpedValue).ToString();
-                    if (LerpedValue == TargetAmount[count])
+                    UnlockedItemPanal[TextPanalIndex].transform.GetComponent<tk2dTextMesh>().text = "+"+((int)LerpedValue).ToString();
+                    if (LerpedValue == TargetAmount[RewardIndex])
                     {
                         break;
                     }
                 }
-                UnlockedItemPanal[ctr].transform.GetComponent<tk2dTextMesh>().text = "+" + TargetAmount[count];
+                UnlockedItemPanal[TextPanalIndex].transform.GetComponent<tk2dTextMesh>().text = "+" + TargetAmount[RewardIndex];
             }
             else
             {
-                while (TempAmount <= TargetAmount[count])
+                while (TempAmount <= TargetAmount[RewardIndex])
                 {
                     yield return new WaitForSeconds(0.5f);
-                    UnlockedItemPanal[ctr].transform.GetComponent<tk2dTextMesh>().text = "+" + TempAmount;
+                    UnlockedItemPanal[TextPanalIndex].transform.GetComponent<tk2dTextMesh>().text = "+" + TempAmount;
                     TempAmount++;
                 }
             }
@@ -810,8 +810,8 @@ public class LevelUpHandler : MonoBehaviour {
             // so it ends at rest.
             HOTween.Kill(UnlockedItemPanal[PrimaryPanalIndex].transform);
             UnlockedItemPanal[PrimaryPanalIndex].transform.localScale = PrimaryPanalScale;
-            ctr++;
-            count++;
+            TextPanalIndex++;
+            RewardIndex++;
             PrimaryPanalIndex++;
         }
 
