@@ -218,7 +218,6 @@ public class Gameplay : MonoBehaviour
 
     void Gesture_onChargeStartE(ChargedInfo cInfo)
     {
-        Ray ray = Camera.main.ScreenPointToRay(cInfo.pos);
     }
 
     void Gesture_onChargingE(ChargedInfo cInfo)
